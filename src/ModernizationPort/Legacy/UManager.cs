@@ -1,0 +1,10 @@
+namespace ModernizationPort.Legacy
+{
+    public partial class UManager
+    {
+        /// <summary>
+        /// Starts as null until assigned; private, so only this class reads it.
+        /// </summary>
+        private string comment;
+    }
+}

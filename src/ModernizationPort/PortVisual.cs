@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace ModernizationPort
+{
+    /// <summary>
+    /// Marker component with no behaviour.
+    /// </summary>
+    public sealed class PortVisual : MonoBehaviour
+    {
+    }
+}
