@@ -243,12 +243,12 @@ namespace ModernizationPort
             child.layer = parent.gameObject.layer;
             return child;
         }
-        public static void SetMeshRenderers(GameObject go, bool enabled)
+        public static void SetMeshRenderers(this GameObject go, bool enabled)
         {
             foreach (var renderer in go.GetComponentsInChildren<Renderer>(true))
                 if (!renderer.GetComponentInParent<PortVisual>()) renderer.enabled = enabled;
         }
-        public static void SetStaticMesh(GameObject go, string path, float scale, Vector3? rotation = null, Vector3? position = null, string name = "PinaCollada Mesh Object")
+        public static void SetStaticMesh(this GameObject go, string path, float scale, Vector3? rotation = null, Vector3? position = null, string name = "PinaCollada Mesh Object")
         {
             // Existing renderers are hidden before the model is added, and calling this again adds
             // another child object.

@@ -11,7 +11,6 @@ using Landfall.TABS;
 using Landfall.TABS.UnitPlacement;
 using ModernizationPort.Legacy;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 namespace ModernizationPort
 {

@@ -39,7 +39,7 @@ namespace ModernizationPort
             if (Owns(unit)) AccessTools.Field(typeof(Unit), "m_entity").SetValue(unit, unit.unitBlueprint.Entity.ShallowCopy());
         }
 
-        public static T Ensure<T>(GameObject go) where T : Component { var c = go.GetComponent<T>(); return c ? c : go.AddComponent<T>(); }
+        public static T Ensure<T>(this GameObject go) where T : Component { var c = go.GetComponent<T>(); return c ? c : go.AddComponent<T>(); }
 
         public static void SetFootSound(UnitSounds sounds, string path)
         {

@@ -6,6 +6,8 @@ using UnityEngine;
 
 namespace ModernizationPort
 {
+    internal enum TemplateRole { Ranged, Melee, Shoes, Shield }
+
     internal sealed class TemplateAlias
     {
         internal readonly string Category;

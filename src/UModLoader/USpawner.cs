@@ -4,6 +4,8 @@ using UnityEngine;
 
 namespace UModLoader
 {
+    public enum TriggerType { OnStart, OnTimer, OnGround }
+
     public sealed class USpawner : MonoBehaviour
     {
         public UnitBlueprint[] unitsToSpawn;

@@ -1,12 +1,10 @@
 using Landfall.TABS;
 using UnityEngine;
 using HarmonyLib;
-using Landfall.TABS.AI;
 
 namespace ModernizationPort.Legacy;
 
 public partial class UManager {
-    private string comment;
     /// <summary>
     /// Runs before every unit component loads; its body only stores guidance text in comment.
     /// </summary>

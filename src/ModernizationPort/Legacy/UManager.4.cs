@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using Landfall.TABS;
-using Landfall.TABS.AI;
 using UModLoader;
 
 namespace ModernizationPort.Legacy

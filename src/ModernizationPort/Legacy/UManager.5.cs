@@ -3,14 +3,8 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using UModLoader;
-using Landfall.Modding;
-using Landfall.TABS.AI.Components;
-using Multiplayer.Networking;
-using FLODEL;
 using Landfall.TABS;
-using ExtraDatabase;
 using HarmonyLib;
-using UModLoader.Generics;
 
 namespace ModernizationPort.Legacy
 {

@@ -4,10 +4,8 @@ using UnityEngine.UI;
 using UnityEngine.Rendering;
 using Landfall.TABS;
 using TMPro;
-using Landfall.TABS.GameMode;
 using UnityEngine.Events;
 using Random = UnityEngine.Random;
-using SchmovementEssentials;
 using UModLoader;
 
 namespace ModernizationPort.Legacy

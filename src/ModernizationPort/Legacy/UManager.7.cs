@@ -5,16 +5,12 @@ using System;
 using Object = UnityEngine.Object;
 using UnityEngine.Events;
 using System.Linq;
-using Landfall.TABS.AI.Components;
-using UnityEngine.SceneManagement;
 using Landfall.TABS;
-using Landfall.TABS.AI;
 
 namespace ModernizationPort.Legacy
 {
     public partial class UManager
     {
-        private string comment;
         /// <summary>
         /// The db parameter is never read; the body only records the note, so this step leaves the
         /// unit database untouched.

@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using HarmonyLib;
 using Landfall.TABS;
-using Landfall.TABS.AI;
-using TABS;
-using TABS.ModKit.Loader;
 using UModLoader;
-using UModLoader.BulletHell;
 using UnityEngine;
 
 namespace ModernizationPort.Legacy;

@@ -6,5 +6,6 @@ namespace ModernizationPort.Legacy
         /// Starts as null until assigned; private, so only this class reads it.
         /// </summary>
         private string comment;
+        private readonly string directory = UModLoader.UFunctions.AssemName();
     }
 }

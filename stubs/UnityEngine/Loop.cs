@@ -1,0 +1,149 @@
+// Stand-in for Unity's player loop, driven by the host: Start, Update, FixedUpdate, coroutines,
+// deferred Destroy, Time, Input, Debug, Application, Resources and a ground-plane Physics.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public enum KeyCode { None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32, A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, F1 = 282 }
+
+    public static class Time
+    {
+        public static float time { get; internal set; }
+        public static float unscaledTime { get; internal set; }
+        public static float realtimeSinceStartup { get; internal set; }
+        public static float deltaTime { get; internal set; }
+        public static float fixedDeltaTime { get; internal set; } = 0.02f;
+        public static float timeScale { get; set; } = 1f;
+        public static int frameCount { get; internal set; }
+    }
+
+    public static class Input
+    {
+        internal static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
+        public static bool GetKeyDown(KeyCode key) { return pressed.Contains(key); }
+        public static bool GetKey(KeyCode key) { return pressed.Contains(key); }
+    }
+
+    public static class Debug
+    {
+        public static void Log(object message) { Console.WriteLine("[Unity] " + message); }
+        public static void LogWarning(object message) { Console.WriteLine("[Unity warning] " + message); }
+        public static void LogError(object message) { Console.WriteLine("[Unity error] " + message); }
+        public static void LogException(Exception exception) { Console.WriteLine("[Unity exception] " + exception); }
+    }
+
+    public static class Application
+    {
+        public static void OpenURL(string url) { Console.WriteLine("[Application] OpenURL " + url); }
+    }
+
+    public static class Resources
+    {
+        /// <summary>Every live object of the type, inactive and hidden ones included.</summary>
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object { return Object.Live.OfType<T>().Where(o => o).ToArray(); }
+    }
+
+    public class YieldInstruction { }
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        internal MonoBehaviour owner;
+        internal float waitUntil;
+        internal bool done;
+    }
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal readonly float seconds;
+        public WaitForSeconds(float seconds) { this.seconds = seconds; }
+    }
+
+    /// <summary>The frame loop the host drives: one call to Step is one frame of the given length.</summary>
+    public static class EngineLoop
+    {
+        private static readonly List<Coroutine> routines = new List<Coroutine>();
+        private static readonly List<(Object target, float at)> destroys = new List<(Object, float)>();
+
+        internal static void QueueDestroy(Object obj, float at) { destroys.Add((obj, at)); }
+
+        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
+        {
+            var c = new Coroutine { owner = owner };
+            c.stack.Push(routine);
+            Advance(c);
+            if (!c.done) routines.Add(c);
+            return c;
+        }
+        internal static void StopAll(MonoBehaviour owner) { foreach (Coroutine c in routines) if (c.owner == (object)owner) c.done = true; }
+
+        /// <summary>Presses a key for the next frame only.</summary>
+        public static void Press(KeyCode key) { Input.pressed.Add(key); }
+
+        public static void Step(float seconds)
+        {
+            Time.deltaTime = seconds;
+            Time.time += seconds * Time.timeScale;
+            Time.unscaledTime += seconds;
+            Time.realtimeSinceStartup += seconds;
+            Time.frameCount++;
+            MonoBehaviour[] behaviours = Object.Live.OfType<MonoBehaviour>().ToArray();
+            foreach (MonoBehaviour b in behaviours)
+                if (b && !b.started && b.isActiveAndEnabled && b.awoken) { b.started = true; Messages.Send(b, "Start"); }
+            foreach (MonoBehaviour b in behaviours)
+                if (b && b.started && b.isActiveAndEnabled) Messages.Send(b, "FixedUpdate");
+            foreach (MonoBehaviour b in behaviours)
+                if (b && b.started && b.isActiveAndEnabled) Messages.Send(b, "Update");
+            foreach (Coroutine c in routines.ToArray())
+                if (!c.done && Time.time >= c.waitUntil) Advance(c);
+            routines.RemoveAll(c => c.done);
+            foreach (var d in destroys.ToArray())
+                if (Time.time >= d.at) { destroys.Remove(d); Object.DestroyImmediate(d.target); }
+            Input.pressed.Clear();
+        }
+
+        private static void Advance(Coroutine c)
+        {
+            while (!c.done)
+            {
+                if (!c.owner || !c.owner.gameObject.activeInHierarchy) { c.done = true; return; }
+                IEnumerator top = c.stack.Peek();
+                bool more;
+                try { more = top.MoveNext(); }
+                catch (Exception e) { Debug.LogException(e); c.done = true; return; }
+                if (!more) { c.stack.Pop(); if (c.stack.Count == 0) c.done = true; continue; }
+                object current = top.Current;
+                if (current is WaitForSeconds wait) { c.waitUntil = Time.time + wait.seconds; return; }
+                if (current is IEnumerator nested) { c.stack.Push(nested); continue; }
+                if (current is Coroutine other) { if (!other.done) { c.waitUntil = Time.time; c.stack.Push(WaitFor(other)); } continue; }
+                c.waitUntil = Time.time + 1e-6f;
+                return;
+            }
+        }
+        private static IEnumerator WaitFor(Coroutine other) { while (!other.done) yield return null; }
+    }
+
+    public struct RaycastHit
+    {
+        public Vector3 point;
+        public float distance;
+        public Collider collider { get; internal set; }
+        public Transform transform { get { return collider ? collider.transform : null; } }
+    }
+
+    public static class Physics
+    {
+        /// <summary>The host's ground: the plane y = 0, with its collider.</summary>
+        public static Collider Ground { get; set; }
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
+        {
+            hit = default(RaycastHit);
+            if (direction.y >= 0 || origin.y < 0) return false;
+            float distance = origin.y / -direction.normalized.y;
+            if (distance > maxDistance) return false;
+            hit.distance = distance; hit.point = origin + direction.normalized * distance; hit.collider = Ground;
+            return true;
+        }
+    }
+}
