@@ -43,25 +43,30 @@ namespace BepInEx
 
     public static class Chainloader
     {
-        /// <summary>Loads every assembly in BepInEx/plugins and adds each BepInPlugin type to a new GameObject.</summary>
-        public static List<BaseUnityPlugin> LoadPlugins()
+        public static readonly List<BaseUnityPlugin> Plugins = new List<BaseUnityPlugin>();
+
+        /// <summary>Loads every assembly in BepInEx/plugins and starts its plug-ins.</summary>
+        public static void LoadPlugins()
         {
-            var plugins = new List<BaseUnityPlugin>();
-            if (!Directory.Exists(Paths.PluginPath)) return plugins;
+            if (!Directory.Exists(Paths.PluginPath)) return;
             foreach (string file in Directory.GetFiles(Paths.PluginPath, "*.dll"))
             {
                 Assembly assembly = Assembly.LoadFrom(file);
-                foreach (Type type in assembly.GetTypes())
-                {
-                    if (type.IsAbstract || !typeof(BaseUnityPlugin).IsAssignableFrom(type)) continue;
-                    var info = type.GetCustomAttribute<BepInPlugin>();
-                    if (info == null) continue;
-                    var holder = new GameObject(info.Name);
-                    UnityEngine.Object.DontDestroyOnLoad(holder);
-                    plugins.Add((BaseUnityPlugin)holder.AddComponent(type));
-                }
+                if (assembly.GetTypes().Any(t => t.IsDefined(typeof(BepInPlugin), false))) Load(assembly);
             }
-            return plugins;
+        }
+
+        /// <summary>Adds each BepInPlugin type of the assembly to a new GameObject, so its Awake runs.</summary>
+        public static void Load(Assembly assembly)
+        {
+            foreach (Type type in assembly.GetTypes())
+            {
+                var info = type.GetCustomAttribute<BepInPlugin>();
+                if (info == null || type.IsAbstract || !typeof(BaseUnityPlugin).IsAssignableFrom(type)) continue;
+                var holder = new GameObject(info.Name);
+                UnityEngine.Object.DontDestroyOnLoad(holder);
+                Plugins.Add((BaseUnityPlugin)holder.AddComponent(type));
+            }
         }
     }
 }

@@ -23,12 +23,23 @@ public sealed class DodgeMove : MonoBehaviour
     private DataHandler data;
     private Rigidbody[] allRigs;
 
+    /// <summary>Starts the dodge against the given attacker.</summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void DoMove(Rigidbody enemyWeapon, Rigidbody enemyTorso, DataHandler targetData) { }
+    public void DoMove(Rigidbody enemyWeapon, Rigidbody enemyTorso, DataHandler targetData)
+    {
+        if (data.unit.dead) return;
+        StartCoroutine(DoMoveSequence());
+    }
 
+    /// <summary>Pushes each move's rigidbody: the head's for Body moves, else its own.</summary>
     private IEnumerator DoMoveSequence()
     {
-        yield return null;
+        foreach (CombatMoveDataInstance move in moves)
+        {
+            Rigidbody rig = move.rigidbodyToMove == CombatMoveDataInstance.RigidBodyToMove.Body ? data.head.GetComponent<Rigidbody>() : move.specificRig;
+            rig.AddForce(Vector3.up * move.force * forceMultiplier * allRigs.Length);
+            yield return null;
+        }
     }
 }
 
@@ -40,11 +51,30 @@ public sealed class BlockMove : MonoBehaviour
     private WeaponHandler weaponHandler;
     private List<Rigidbody> acceptableRigs = new List<Rigidbody>();
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
-    private void GetAcceptableRigs() { }
+    /// <summary>Builds the block state: the weapon handler and the rigs that can block.</summary>
+    private void Start()
+    {
+        weaponHandler = GetComponentInParent<Unit>().WeaponHandler;
+        GetAcceptableRigs();
+    }
 
+    /// <summary>The rigidbodies of the melee weapons held, else the left hand's.</summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public void ProjectileBlock(GameObject projectile) { }
+    private void GetAcceptableRigs()
+    {
+        foreach (Weapon weapon in new[] { weaponHandler.rightWeapon, weaponHandler.leftWeapon })
+            if (weapon && weapon is MeleeWeapon && weapon.GetComponent<Rigidbody>()) acceptableRigs.Add(weapon.GetComponent<Rigidbody>());
+        HandLeft hand = transform.root.GetComponentInChildren<HandLeft>();
+        if (acceptableRigs.Count == 0 && hand && hand.GetComponent<Rigidbody>()) acceptableRigs.Add(hand.GetComponent<Rigidbody>());
+    }
+
+    /// <summary>Moves the first blocking rig towards an incoming projectile.</summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void ProjectileBlock(Vector3 projectilePosition)
+    {
+        Rigidbody rig = acceptableRigs[0];
+        rig.AddForce((projectilePosition - rig.transform.position).normalized * blockMoveImpulse * blockPower);
+    }
 }
 
 [Serializable]
@@ -79,10 +109,11 @@ public sealed class RotationSpring : MonoBehaviour { public float drag, gravity;
 /// <summary>The game's character controller; its Start, Update and FixedUpdate run each frame.</summary>
 public sealed class CharacterMovement : MonoBehaviour
 {
-    public DataHandler data;
-    private void Start() { }
-    private void Update() { }
-    private void FixedUpdate() { }
+    private DataHandler data;
+    private Rigidbody hip;
+    private void Start() { data = GetComponentInParent<Unit>().data; hip = data.mainRig; }
+    private void Update() { if (!data.unit.dead) hip.AddForce(Vector3.zero); }
+    private void FixedUpdate() { hip.velocity = hip.velocity * 0.98f; }
 }
 
 namespace TFBGames
@@ -104,15 +135,27 @@ namespace Landfall.TABS
         public ObjectToSpawn[] objectsToSpawn = new ObjectToSpawn[0];
     }
 
+    /// <summary>Moves a projectile each frame by its velocity, pulled down by its gravity.</summary>
     public sealed class MoveTransform : MonoBehaviour
     {
         public Vector3 velocity;
-        public float gravity = 9.81f;
+        public float speed = 50f, gravity = 9.81f;
         public bool rotationFollowVelocity;
+        private void Update()
+        {
+            velocity += Vector3.down * gravity * Time.deltaTime;
+            transform.position += velocity * Time.deltaTime;
+            if (rotationFollowVelocity && velocity.sqrMagnitude > 0) transform.rotation = Quaternion.LookRotation(velocity);
+        }
     }
 
     public sealed class Compensation : MonoBehaviour { public float rangePow = 1f, clampDistance, positionPredictionAmount = 1f, upwardsRangeCompensation, velocityPrediction = 1f; }
-    public sealed class RemoveAfterSeconds : MonoBehaviour { public float seconds = 5f; public bool shrink; }
+    public sealed class RemoveAfterSeconds : MonoBehaviour
+    {
+        public float seconds = 5f;
+        public bool shrink;
+        private void Start() { Destroy(gameObject, seconds); }
+    }
     public sealed class Explosion : MonoBehaviour { public float damage = 100f, force = 1f, radius = 1f, minMassCap; public bool ignoreTeamMates; }
     public sealed class PlaySoundEffect : MonoBehaviour { public string SoundRef; }
     public sealed class AddScreensShake : MonoBehaviour { public float amount = 1f; }

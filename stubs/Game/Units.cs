@@ -40,20 +40,71 @@ namespace Landfall.TABS
         public string VocalRef { get { return voiceBundle ? voiceBundle.VocalRef : null; } }
         public void SetNoCustomRider() { m_customRider = false; }
 
+        /// <summary>Places the unit: its base is cloned and built by the full overload.</summary>
         public GameObject[] Spawn(Vector3 position, Quaternion rotation, Team team, float spawnMultiplier, Unit parentUnit)
         {
-            return new GameObject[0];
+            GameObject body = Instantiate(UnitBase, position, rotation);
+            body.name = Entity.Name;
+            Unit unit = body.GetComponent<Unit>() ?? body.AddComponent<Unit>();
+            return Spawn(position, rotation, team, spawnMultiplier, parentUnit, unit, true, true, false);
         }
 
+        /// <summary>Builds the unit from its base: data, riders in their seats, child moves, weapons and props.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public GameObject[] Spawn(Vector3 position, Quaternion rotation, Team team, float spawnMultiplier, Unit parentUnit, Unit unitToSpawn, bool spawnRiders, bool playSpawnSound, bool isRider)
         {
-            return new GameObject[0];
+            var spawned = new List<GameObject> { unitToSpawn.gameObject };
+            unitToSpawn.unitBlueprint = this;
+            unitToSpawn.transform.localScale = Vector3.one * sizeMultiplier;
+            Transform dataHolder = unitToSpawn.transform.Find("Data") ?? new GameObject("Data").transform;
+            dataHolder.SetParent(unitToSpawn.transform, false);
+            DataHandler data = dataHolder.GetComponent<DataHandler>() ?? dataHolder.gameObject.AddComponent<DataHandler>();
+            data.unit = unitToSpawn;
+            data.team = team;
+            data.allRigs = unitToSpawn.GetComponentsInChildren<Rigidbody>();
+            data.mainRig = data.allRigs.FirstOrDefault();
+            data.head = unitToSpawn.transform.FindChildRecursive("Head");
+            data.healthHandler = dataHolder.GetComponent<HealthHandler>() ?? dataHolder.gameObject.AddComponent<HealthHandler>();
+            data.healthHandler.health = health;
+            unitToSpawn.data = data;
+            (unitToSpawn.GetComponent<TeamHolder>() ?? unitToSpawn.gameObject.AddComponent<TeamHolder>()).team = team;
+            if (spawnRiders && Riders != null)
+            {
+                MountPos[] seats = unitToSpawn.GetComponentsInChildren<MountPos>();
+                RiderHolder holder = unitToSpawn.GetComponent<RiderHolder>() ?? unitToSpawn.gameObject.AddComponent<RiderHolder>();
+                for (int i = 0; i < Riders.Length; i++)
+                {
+                    if (!Riders[i]) continue;
+                    if (i >= seats.Length) throw new InvalidOperationException("No MountPos for rider " + i + " of " + Entity.Name);
+                    GameObject rider = Riders[i].Spawn(seats[i].transform.position, seats[i].transform.rotation, team, spawnMultiplier, unitToSpawn)[0];
+                    rider.AddComponent<Mount>().seat = seats[i];
+                    holder.riders.Add(rider);
+                    spawned.Add(rider);
+                }
+            }
+            foreach (GameObject child in objectsToSpawnAsChildren ?? new GameObject[0])
+                if (child) Instantiate(child, unitToSpawn.transform);
+            if (RightWeapon) SetWeapon(unitToSpawn, team, RightWeapon, new PropItemData(), HoldingHandler.HandType.RightHand, rotation, spawned);
+            if (LeftWeapon) SetWeapon(unitToSpawn, team, LeftWeapon, new PropItemData(), HoldingHandler.HandType.LeftHand, rotation, spawned);
+            UnitRig rig = unitToSpawn.GetComponentInChildren<UnitRig>();
+            if (rig && m_props != null) rig.SpawnProps(m_props, m_propData, team);
+            return spawned.ToArray();
         }
 
+        /// <summary>Puts a copy of the weapon in the unit's hand and its weapon handler.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Weapon SetWeapon(Unit unit, Team team, GameObject weapon, PropItemData propData, HoldingHandler.HandType handType, Quaternion rotation, List<GameObject> spawned)
         {
-            return null;
+            bool right = handType == HoldingHandler.HandType.RightHand;
+            Transform hand = right ? unit.GetComponentInChildren<HandRight>()?.transform : unit.GetComponentInChildren<HandLeft>()?.transform;
+            WeaponHandler handler = unit.GetComponentInChildren<WeaponHandler>() ?? unit.gameObject.AddComponent<WeaponHandler>();
+            GameObject copy = Instantiate(weapon, hand ? hand : handler.transform);
+            Weapon result = copy.GetComponent<Weapon>();
+            if (!result) throw new InvalidOperationException("Not a weapon: " + weapon.name);
+            result.connectedData = unit.data;
+            if (right) handler.rightWeapon = result; else handler.leftWeapon = result;
+            spawned.Add(copy);
+            return result;
         }
     }
 
@@ -66,11 +117,18 @@ namespace Landfall.TABS
         public UnitType unitType;
         public float targetingPriorityMultiplier = 1f, thickness = 1f, fleesWithinThisManyMeters, lowestAttackTimeOfWeapons = float.PositiveInfinity;
         public bool targetYourFriends, neverStopRunning;
+        public bool dead;
         public DatabaseEntity Entity { get { return m_entity; } }
         public WeaponHandler WeaponHandler { get { return GetComponentInChildren<WeaponHandler>(); } }
 
+        /// <summary>Takes the quickest attack time of the weapons the unit holds now.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void Start() { }
+        private void Start()
+        {
+            WeaponHandler handler = WeaponHandler;
+            if (handler && handler.rightWeapon) lowestAttackTimeOfWeapons = Mathf.Min(lowestAttackTimeOfWeapons, handler.rightWeapon.GetLowestAttackTimeOfWeapons());
+            if (handler && handler.leftWeapon) lowestAttackTimeOfWeapons = Mathf.Min(lowestAttackTimeOfWeapons, handler.leftWeapon.GetLowestAttackTimeOfWeapons());
+        }
     }
 
     public sealed class DataHandler : MonoBehaviour
@@ -89,6 +147,15 @@ namespace Landfall.TABS
         public float health;
         private readonly List<Action> dieActions = new List<Action>();
         public void AddDieAction(Action action) { dieActions.Add(action); }
+        /// <summary>The unit dies: it is marked dead and its die actions run.</summary>
+        public void Die()
+        {
+            Unit unit = GetComponentInParent<Unit>();
+            if (unit.dead) return;
+            unit.dead = true;
+            health = 0;
+            foreach (Action action in dieActions.ToArray()) action();
+        }
     }
 
     public static class TransformExtensions
@@ -132,18 +199,38 @@ namespace Landfall.TABS
         public enum GearType { Head = 0, Face = 1, Neck = 2, Torso = 3, Arms = 4, Hands = 5, Legs = 6, Shoes = 7 }
         public enum EquipType { None = 0, RightHand = 1, LeftHand = 2, BothHands = 3 }
 
+        /// <summary>The bone a gear type is worn on (Head, Torso, Legs, ...), and the held weapon for hand gear.</summary>
         public void GetBonesForEquip(GearType gear, out Transform bone, out Transform weapon)
         {
-            bone = transform; weapon = null;
+            string name = gear == GearType.Head || gear == GearType.Face || gear == GearType.Neck ? "Head"
+                : gear == GearType.Legs || gear == GearType.Shoes ? "Legs" : gear == GearType.Arms || gear == GearType.Hands ? "HandLeft" : "Torso";
+            bone = transform.root.FindChildRecursive(name) ?? transform;
+            WeaponHandler handler = transform.root.GetComponentInChildren<WeaponHandler>();
+            weapon = handler && handler.leftWeapon ? handler.leftWeapon.transform : null;
         }
 
+        /// <summary>Clones every prop, then attaches each clone through SpawnProp.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SpawnProps(GameObject[] props, PropItemData[] propData, Team team) { }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public GameObject SpawnProp(CharacterItem prop, PropItemData propData, Team team)
+        public void SpawnProps(GameObject[] props, PropItemData[] propData, Team team)
         {
-            return prop ? prop.gameObject : null;
+            var clones = props.Select(p => p ? Instantiate(p, transform) : null).ToArray();
+            for (int i = 0; i < props.Length; i++)
+                if (props[i]) SpawnProp(props[i].GetComponent<CharacterItem>(), propData != null && i < propData.Length ? propData[i] : null, team, clones[i]);
+        }
+
+        /// <summary>Attaches the prop's clone to the bone its gear type is worn on, with the prop data's offsets.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public GameObject SpawnProp(CharacterItem prop, PropItemData propData, Team team, GameObject clone)
+        {
+            GetBonesForEquip(prop.GearT, out Transform bone, out Transform weapon);
+            clone.transform.SetParent(bone, false);
+            if (propData != null)
+            {
+                clone.transform.localPosition = propData.m_positionOffset;
+                clone.transform.localRotation = propData.m_rotationOffset;
+                clone.transform.localScale = Vector3.one * propData.m_scale;
+            }
+            return clone;
         }
     }
 
@@ -183,6 +270,7 @@ namespace Landfall.TABS
         public WeaponMaterialType weaponMaterialType;
         public DataHandler connectedData;
         public float GetLowestAttackTimeOfWeapons() { return internalCooldown; }
+        public Unit Owner { get { return connectedData ? connectedData.unit : GetComponentInParent<Unit>(); } }
     }
 
     public sealed class MeleeWeapon : Weapon
@@ -208,25 +296,64 @@ namespace Landfall.TABS
         private int ammo;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void Start() { }
+        private void Start() { ammo = magSize; }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public void SetProjectileStats(GameObject spawnedObject, Vector3 direction) { }
+        /// <summary>Fires once: spawns its projectiles, counts down the ammunition and reloads when it is empty.</summary>
+        public void Shoot(Vector3 direction)
+        {
+            if (!allowedToFire || !ObjectToSpawn) return;
+            if (ammo <= 0) { Reload(); return; }
+            for (int i = 0; i < Math.Max(1, numberOfObjects); i++)
+            {
+                GameObject projectile = Instantiate(ObjectToSpawn, transform.position + positionOffset, Quaternion.LookRotation(direction));
+                SetProjectileStats(projectile, direction);
+            }
+            ammo--;
+            if (ammo <= 0) Reload();
+        }
 
+        /// <summary>Gives the projectile its team, speed and owner.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Reload() { }
+        public void SetProjectileStats(GameObject spawnedObject, Vector3 direction)
+        {
+            (spawnedObject.GetComponent<TeamHolder>() ?? spawnedObject.AddComponent<TeamHolder>()).team = connectedData ? connectedData.team : Team.Red;
+            MoveTransform move = spawnedObject.GetComponentInChildren<MoveTransform>();
+            if (move) move.velocity = direction.normalized * move.speed;
+        }
+
+        /// <summary>Refills the magazine.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Reload() { ammo = magSize; }
     }
 
+    /// <summary>A rider's hold on its vehicle: it enters its seat one frame after it spawns.</summary>
     public sealed class Mount : MonoBehaviour
     {
         public bool IsMounted;
         public DataHandler OtherData;
+        public MountPos seat;
+
+        private IEnumerator Start()
+        {
+            yield return null;
+            EnterMount(seat);
+        }
+
+        /// <summary>Keeps the rider on its seat and follows the vehicle's team.</summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Update()
+        {
+            transform.position = seat.transform.position;
+            GetComponent<Unit>().data.team = OtherData.team;
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void Update() { }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public void EnterMount(DataHandler rider) { }
+        public void EnterMount(MountPos mountPos)
+        {
+            transform.position = mountPos.transform.position;
+            OtherData = mountPos.GetComponentInParent<Unit>().data;
+            IsMounted = true;
+        }
     }
 
     public sealed class MountPos : MonoBehaviour
@@ -242,7 +369,14 @@ namespace Landfall.TABS.UnitPlacement
 {
     public sealed class UnitPlacementBrush : MonoBehaviour
     {
+        /// <summary>Takes a placed unit off the field, riders first.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void RemoveUnitInternal(Unit unit) { }
+        public void RemoveUnitInternal(Unit unit)
+        {
+            RiderHolder holder = unit.GetComponent<RiderHolder>();
+            if (holder) foreach (GameObject rider in holder.riders) if (rider) Destroy(rider);
+            foreach (Rigidbody rig in unit.data.allRigs) rig.isKinematic = true;
+            Destroy(unit.gameObject);
+        }
     }
 }

@@ -194,10 +194,12 @@ namespace UnityEngine
         public float drag { get; set; }
         public float angularDrag { get; set; } = 0.05f;
         public bool useGravity { get; set; } = true;
-        public bool isKinematic { get; set; }
+        private bool kinematic;
+        public bool isKinematic { get { return kinematic; } set { Check(); kinematic = value; } }
         public bool freezeRotation { get; set; }
         public bool detectCollisions { get; set; } = true;
-        public Vector3 velocity { get; set; }
+        private Vector3 currentVelocity;
+        public Vector3 velocity { get { Check(); return currentVelocity; } set { Check(); currentVelocity = value; } }
         public Vector3 angularVelocity { get; set; }
         public Vector3 inertiaTensor { get; set; } = Vector3.one;
         public Quaternion inertiaTensorRotation { get; set; } = Quaternion.identity;

@@ -139,6 +139,7 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
         {
             hit = default(RaycastHit);
+            if (!Ground) Ground = new GameObject("Ground").AddComponent<BoxCollider>();
             if (direction.y >= 0 || origin.y < 0) return false;
             float distance = origin.y / -direction.normalized.y;
             if (distance > maxDistance) return false;

@@ -47,6 +47,12 @@ namespace UnityEngine
 
         internal virtual void DestroyNow() { destroyed = true; Live.Remove(this); }
 
+        /// <summary>The engine side of a destroyed object is gone: using it throws, as in Unity.</summary>
+        internal void Check()
+        {
+            if (destroyed) throw new MissingReferenceException("The object of type '" + GetType().Name + "' has been destroyed but you are still trying to access it.");
+        }
+
         public static T FindObjectOfType<T>() where T : Object
         {
             foreach (Object o in Live.ToArray())
@@ -118,7 +124,7 @@ namespace UnityEngine
             if (map.TryGetValue(value, out object mapped)) return mapped;
             if (value is Object) return value;
             Type type = value.GetType();
-            if (type.IsValueType && type.Namespace == "System") return value;
+            if (type.IsValueType && (type.Namespace == "System" || type.Namespace == "UnityEngine")) return value;
             if (value is Array array)
             {
                 var copy = (Array)array.Clone();
@@ -138,6 +144,8 @@ namespace UnityEngine
     /// <summary>Marks stand-in bookkeeping fields that Instantiate leaves to the copy's own constructor.</summary>
     [AttributeUsage(AttributeTargets.Field)]
     internal sealed class NonCopiedAttribute : Attribute { }
+
+    public sealed class MissingReferenceException : Exception { public MissingReferenceException(string message) : base(message) { } }
 
     public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
 
@@ -162,7 +170,7 @@ namespace UnityEngine
 
         private void AttachTransform(Transform t) { t.owner = this; components.Add(t); }
 
-        public Transform transform { get { return (Transform)components[0]; } }
+        public Transform transform { get { Check(); return (Transform)components[0]; } }
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy { get { return !destroyed && active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
@@ -240,7 +248,7 @@ namespace UnityEngine
             copy.AttachTransform(t);
             map[transform] = t;
             t.CopyPose(transform);
-            if (parent != null) t.SetParent(parent, false);
+            if (parent != null) t.Attach(parent);
             foreach (Component c in components.Skip(1))
             {
                 if (c.destroyed) continue;
@@ -257,18 +265,19 @@ namespace UnityEngine
         internal override void DestroyNow()
         {
             if (destroyed) return;
-            foreach (Transform child in transform.children.ToArray()) child.gameObject.DestroyNow();
+            Transform own = (Transform)components[0];
+            foreach (Transform child in own.children.ToArray()) child.gameObject.DestroyNow();
             foreach (Component c in components.ToArray()) c.DestroyNow();
             base.DestroyNow();
-            if (transform.parent != null) transform.parent.children.Remove(transform);
+            own.Attach(null);
         }
     }
 
     public class Component : Object
     {
         internal GameObject owner;
-        public GameObject gameObject { get { return owner; } }
-        public Transform transform { get { return owner.transform; } }
+        public GameObject gameObject { get { Check(); return owner; } }
+        public Transform transform { get { Check(); return owner.transform; } }
         public string tag { get { return owner.tag; } set { owner.tag = value; } }
         public override string name { get { return owner == null ? base.name : owner.name; } set { if (owner == null) base.name = value; else owner.name = value; } }
         public T GetComponent<T>() { return owner.GetComponent<T>(); }

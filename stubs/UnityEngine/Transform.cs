@@ -23,11 +23,16 @@ namespace UnityEngine
         public void SetParent(Transform value, bool worldPositionStays)
         {
             Vector3 position = this.position; Quaternion rotation = this.rotation;
+            Attach(value);
+            if (worldPositionStays) { this.position = position; this.rotation = rotation; }
+            gameObject.Awaken();
+        }
+
+        internal void Attach(Transform value)
+        {
             if (parentTransform != null) parentTransform.children.Remove(this);
             parentTransform = value;
             if (value != null) value.children.Add(this);
-            if (worldPositionStays) { this.position = position; this.rotation = rotation; }
-            gameObject.Awaken();
         }
 
         public bool IsChildOf(Transform other)
