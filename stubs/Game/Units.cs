@@ -78,24 +78,26 @@ namespace Landfall.TABS
                     if (i >= seats.Length) throw new InvalidOperationException("No MountPos for rider " + i + " of " + Entity.Name);
                     GameObject rider = Riders[i].Spawn(seats[i].transform.position, seats[i].transform.rotation, team, spawnMultiplier, unitToSpawn)[0];
                     rider.AddComponent<Mount>().seat = seats[i];
+                    Instantiate(seats[i].gameObject, rider.transform).name = "MountPos";
                     holder.riders.Add(rider);
                     spawned.Add(rider);
                 }
             }
             foreach (GameObject child in objectsToSpawnAsChildren ?? new GameObject[0])
                 if (child) Instantiate(child, unitToSpawn.transform);
-            if (RightWeapon) SetWeapon(unitToSpawn, team, RightWeapon, new PropItemData(), HoldingHandler.HandType.RightHand, rotation, spawned);
-            if (LeftWeapon) SetWeapon(unitToSpawn, team, LeftWeapon, new PropItemData(), HoldingHandler.HandType.LeftHand, rotation, spawned);
+            if (RightWeapon) SetWeapon(unitToSpawn, team, RightWeapon, new PropItemData(), HoldingHandler.HandType.LeftHand, rotation, spawned);
+            if (LeftWeapon) SetWeapon(unitToSpawn, team, LeftWeapon, new PropItemData(), HoldingHandler.HandType.RightHand, rotation, spawned);
             UnitRig rig = unitToSpawn.GetComponentInChildren<UnitRig>();
             if (rig && m_props != null) rig.SpawnProps(m_props, m_propData, team);
             return spawned.ToArray();
         }
 
-        /// <summary>Puts a copy of the weapon in the unit's hand and its weapon handler.</summary>
+        /// <summary>Puts a copy of the weapon in the unit's hand and its weapon handler. The right weapon
+        /// is held with HandType.LeftHand and the left one with HandType.RightHand.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Weapon SetWeapon(Unit unit, Team team, GameObject weapon, PropItemData propData, HoldingHandler.HandType handType, Quaternion rotation, List<GameObject> spawned)
         {
-            bool right = handType == HoldingHandler.HandType.RightHand;
+            bool right = handType == HoldingHandler.HandType.LeftHand;
             Transform hand = right ? unit.GetComponentInChildren<HandRight>()?.transform : unit.GetComponentInChildren<HandLeft>()?.transform;
             WeaponHandler handler = unit.GetComponentInChildren<WeaponHandler>() ?? unit.gameObject.AddComponent<WeaponHandler>();
             GameObject copy = Instantiate(weapon, hand ? hand : handler.transform);

@@ -20,22 +20,17 @@ namespace GameHost
         public static GameObject MainMenu { get; private set; }
         public static UnitPlacementBrush Brush { get; private set; }
         public static TMP_FontAsset FullFont, LatinFont;
-        private static Transform prefabs;
         private static int nextId = 1;
 
         /// <summary>Builds every prefab and blueprint; the database is published later by the loader.</summary>
         public static void Build()
         {
-            var holder = new GameObject("Game prefabs");
-            holder.SetActive(false);
-            prefabs = holder.transform;
             Database = new LandfallContentDatabase();
 
             GameObject humanoid = Humanoid("Humanoid");
-            GameObject horse = Humanoid("Horse");
-            Child(Child(horse, "Back", typeof(Rigidbody)), "Saddle", typeof(MountPos));
-            GameObject cart = Humanoid("Wheelbarrow base");
-            Child(Child(cart, "Cart", typeof(Rigidbody), typeof(MeshRenderer)), "Seat", typeof(MountPos));
+            GameObject horse = Vehicle("Horse", "Saddle");
+            Child(horse, "Head", typeof(Rigidbody), typeof(SkinnedMeshRenderer)).transform.localPosition = new Vector3(0, 1.8f, 1f);
+            GameObject cart = Vehicle("Wheelbarrow base", "Seat");
             GameObject cannonBase = Humanoid("Cannon base");
             GameObject bombCannonBase = Humanoid("Bomb cannon base");
             Database.UnitBases.AddRange(new[] { humanoid, horse, cart, cannonBase, bombCannonBase });
@@ -62,11 +57,11 @@ namespace GameHost
             Child(bombCannonBase, "Bomb cannon barrel").AddComponent<RangeWeapon>().ObjectToSpawn = bomb;
             GameObject sword = Melee("Sword_OneHanded");
             GameObject axe = Melee("BrawlerAxe");
-            GameObject staff = Melee("PriestStaff");
+            GameObject staff = Ranged("PriestStaff", Projectile("P_HealOrb", false), 1, 2f);
             GameObject stick = Melee("Stick");
             GameObject club = Melee("Club");
             GameObject katana = Melee("Katana");
-            GameObject shield = Prefab("TowerShield", typeof(Weapon), typeof(ShieldWobble), typeof(Holdable), typeof(HoldingAnimation), typeof(Rigidbody), typeof(MeshRenderer));
+            GameObject shield = Prefab("TowerShield", typeof(MeleeWeapon), typeof(ShieldWobble), typeof(Holdable), typeof(HoldingAnimation), typeof(Rigidbody), typeof(MeshRenderer));
             Entity(Child(shield, "Item").AddComponent<WeaponItem>(), "Shield_Tower");
             Database.Weapons.AddRange(new[] { musket, bow, chukonu, fanSpear, appleThrower, bombThrow, sword, axe, staff, stick, club, katana, shield });
 
@@ -173,21 +168,32 @@ namespace GameHost
 
         private static GameObject Prefab(string name, params Type[] components)
         {
-            var go = new GameObject(name, components);
-            go.transform.SetParent(prefabs, false);
+            GameObject go = EngineLoop.MakeAsset(new GameObject(name));
+            foreach (Type type in components) go.AddComponent(type);
             return go;
         }
 
         private static GameObject Child(GameObject parent, string name, params Type[] components)
         {
-            var go = new GameObject(name, components);
+            var go = new GameObject(name);
             go.transform.SetParent(parent.transform, false);
+            foreach (Type type in components) go.AddComponent(type);
             return go;
+        }
+
+        /// <summary>A handless base: a body with one seat.</summary>
+        private static GameObject Vehicle(string name, string seat)
+        {
+            GameObject body = Prefab(name, typeof(UnitRig), typeof(WeaponHandler), typeof(RigidbodyHolder), typeof(MovementHandler), typeof(GravityHandler), typeof(UnitSounds), typeof(EyeSpawner), typeof(CharacterMovement));
+            GameObject frame = Child(body, "Body", typeof(Rigidbody), typeof(MeshRenderer));
+            frame.GetComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Standard")) { name = "Paint" };
+            Child(frame, seat, typeof(MountPos)).transform.localPosition = new Vector3(0, 1f, 0);
+            return body;
         }
 
         private static GameObject Humanoid(string name)
         {
-            GameObject body = Prefab(name, typeof(UnitRig), typeof(RigidbodyHolder), typeof(MovementHandler), typeof(GravityHandler), typeof(UnitSounds), typeof(EyeSpawner), typeof(CharacterMovement));
+            GameObject body = Prefab(name, typeof(UnitRig), typeof(WeaponHandler), typeof(RigidbodyHolder), typeof(MovementHandler), typeof(GravityHandler), typeof(UnitSounds), typeof(EyeSpawner), typeof(CharacterMovement));
             Child(body, "Hip", typeof(Rigidbody), typeof(SkinnedMeshRenderer));
             Child(body, "Torso", typeof(Rigidbody), typeof(SkinnedMeshRenderer)).transform.localPosition = new Vector3(0, 1, 0);
             Child(body, "Head", typeof(Rigidbody), typeof(SkinnedMeshRenderer)).transform.localPosition = new Vector3(0, 1.6f, 0);

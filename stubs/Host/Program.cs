@@ -82,7 +82,7 @@ namespace GameHost
                     case "units": foreach (var p in units) Console.WriteLine(p.Key + ": " + (p.Value ? UnitName(p.Value) + ", " + p.Value.data.team + ", " + (p.Value.dead ? "dead" : "alive") : "removed")); break;
                     case "fire": Fire(Need(arg), words.Count > 2 ? int.Parse(words[2]) : 1); break;
                     case "dodge": foreach (DodgeMove move in Need(arg).GetComponentsInChildren<DodgeMove>()) move.DoMove(null, null, null); break;
-                    case "block": foreach (BlockMove move in Need(arg).GetComponentsInChildren<BlockMove>()) move.ProjectileBlock(Need(arg).transform.position + Vector3.forward * 5); break;
+                    case "block": foreach (BlockMove move in Need(arg).GetComponentsInChildren<BlockMove>().Where(b => b.isActiveAndEnabled)) move.ProjectileBlock(Need(arg).transform.position + Vector3.forward * 5); break;
                     case "remove": Content.Brush.RemoveUnitInternal(Need(arg)); Wait(FrameSeconds); break;
                     case "kill": Need(arg).data.healthHandler.Die(); Console.WriteLine("[Game] unit " + arg + " died"); break;
                     case "destroy": Destroy(arg); break;

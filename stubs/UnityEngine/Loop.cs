@@ -33,6 +33,7 @@ namespace UnityEngine
         public static void LogWarning(object message) { Console.WriteLine("[Unity warning] " + message); }
         public static void LogError(object message) { Console.WriteLine("[Unity error] " + message); }
         public static void LogException(Exception exception) { Console.WriteLine("[Unity exception] " + exception); }
+        public static void LogException(Exception exception, Object context) { Console.WriteLine("[Unity exception] " + (context ? context.name + ": " : "") + exception); }
     }
 
     public static class Application
@@ -77,6 +78,9 @@ namespace UnityEngine
             return c;
         }
         internal static void StopAll(MonoBehaviour owner) { foreach (Coroutine c in routines) if (c.owner == (object)owner) c.done = true; }
+
+        /// <summary>Makes a new, empty game object a prefab asset: outside the scene, instantiated to be used.</summary>
+        public static GameObject MakeAsset(GameObject go) { go.asset = true; return go; }
 
         /// <summary>Presses a key for the next frame only.</summary>
         public static void Press(KeyCode key) { Input.pressed.Add(key); }

@@ -56,7 +56,7 @@ namespace UnityEngine
         public static T FindObjectOfType<T>() where T : Object
         {
             foreach (Object o in Live.ToArray())
-                if (o is T t && !o.destroyed && (!(o is Component c) || c.gameObject.activeInHierarchy)) return t;
+                if (o is T t && !o.destroyed && (!(o is Component c) || c.gameObject.activeInHierarchy && !c.gameObject.IsAsset)) return t;
             return null;
         }
 
@@ -153,7 +153,9 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         private bool active = true;
-        internal bool awake;
+        internal bool awake, asset;
+        /// <summary>A prefab asset (its root is one): not in the scene, so its behaviours never run.</summary>
+        internal bool IsAsset { get { return transform.root.gameObject.asset; } }
         public int layer { get; set; }
         public string tag { get; set; } = "Untagged";
 
@@ -185,7 +187,7 @@ namespace UnityEngine
         /// <summary>Runs Awake on every component of the active part of this hierarchy that has not had it.</summary>
         internal void Awaken()
         {
-            if (!activeInHierarchy) return;
+            if (!activeInHierarchy || IsAsset) return;
             awake = true;
             foreach (Component c in components.ToArray())
                 if (c is MonoBehaviour m && !m.awoken && !c.destroyed) { m.awoken = true; Messages.Send(m, "Awake"); }
@@ -197,7 +199,7 @@ namespace UnityEngine
             var c = (Component)Activator.CreateInstance(type, true);
             c.owner = this;
             components.Add(c);
-            if (c is MonoBehaviour m && activeInHierarchy) { m.awoken = true; Messages.Send(m, "Awake"); }
+            if (c is MonoBehaviour m && activeInHierarchy && !IsAsset) { m.awoken = true; Messages.Send(m, "Awake"); }
             return c;
         }
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
@@ -341,7 +343,7 @@ namespace UnityEngine
                 object result = method.Invoke(target, null);
                 if (result is IEnumerator routine) target.StartCoroutine(routine);
             }
-            catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
+            catch (TargetInvocationException e) { Debug.LogException(e.InnerException, target); }
             return true;
         }
     }
