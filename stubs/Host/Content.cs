@@ -217,7 +217,7 @@ namespace GameHost
             GameObject go = Prefab(name, typeof(ProjectileHit), typeof(MoveTransform), typeof(Compensation), typeof(RemoveAfterSeconds), typeof(ProjectileSound),
                 typeof(ProjectileBounce), typeof(RaycastTrail), typeof(TFBGames.Projectile), typeof(MeshRenderer), typeof(LineRenderer));
             if (pooled) go.AddComponent<PooledProjectile>();
-            go.GetComponent<RemoveAfterSeconds>().seconds = 3f;
+            go.GetComponent<RemoveAfterSeconds>().seconds = 10f;
             return go;
         }
 
