@@ -100,6 +100,10 @@ namespace GameHost
             {
                 Console.WriteLine("[Game] " + (arg == null ? "missing argument for " + words[0] : e.Message));
             }
+            catch (Exception e)
+            {
+                Debug.LogException(e);
+            }
             Track();
             return true;
         }
