@@ -66,7 +66,6 @@ namespace Landfall.TABS
         private string m_unlockKey;
         private Sprite m_spriteIcon;
         public DatabaseEntity(string name, DatabaseID id, string unlockKey = "") { Name = name; GUID = id; m_unlockKey = unlockKey; }
-        public string UnlockKey { get { return m_unlockKey; } }
         public Sprite SpriteIcon { get { return m_spriteIcon; } set { m_spriteIcon = value; } }
         public DatabaseEntity ShallowCopy() { return (DatabaseEntity)MemberwiseClone(); }
         public void SetSpriteIcon(Sprite icon) { m_spriteIcon = icon; }

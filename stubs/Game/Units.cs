@@ -272,7 +272,6 @@ namespace Landfall.TABS
         public WeaponMaterialType weaponMaterialType;
         public DataHandler connectedData;
         public float GetLowestAttackTimeOfWeapons() { return internalCooldown; }
-        public Unit Owner { get { return connectedData ? connectedData.unit : GetComponentInParent<Unit>(); } }
     }
 
     public sealed class MeleeWeapon : Weapon

@@ -30,13 +30,11 @@ namespace UnityEngine
         public Vector3[] vertices { get { return (Vector3[])vertexArray.Clone(); } set { vertexArray = (Vector3[])value.Clone(); } }
         public Vector3[] normals { get; set; } = new Vector3[0];
         public Vector2[] uv { get; set; } = new Vector2[0];
-        public int vertexCount { get { return vertexArray.Length; } }
         public int subMeshCount
         {
             get { return submeshes.Count; }
             set { while (submeshes.Count < value) submeshes.Add(new int[0]); if (submeshes.Count > value) submeshes.RemoveRange(value, submeshes.Count - value); }
         }
-        public int[] GetTriangles(int submesh) { return (int[])submeshes[submesh].Clone(); }
         public void SetTriangles(int[] triangles, int submesh, bool calculateBounds = true)
         {
             if (submesh < 0 || submesh >= submeshes.Count) throw new ArgumentOutOfRangeException(nameof(submesh));
@@ -67,7 +65,6 @@ namespace UnityEngine
         public Material(Shader shader) { this.shader = shader; }
         public Material(Material source) { shader = source.shader; color = source.color; name = source.name; foreach (var p in source.floats) floats[p.Key] = p.Value; }
         public void SetFloat(string property, float value) { floats[property] = value; }
-        public float GetFloat(string property) { return floats.TryGetValue(property, out float v) ? v : 0f; }
         public bool HasProperty(string property) { return property == "_Color" || floats.ContainsKey(property); }
     }
 
@@ -200,7 +197,6 @@ namespace UnityEngine
         public bool detectCollisions { get; set; } = true;
         private Vector3 currentVelocity;
         public Vector3 velocity { get { Check(); return currentVelocity; } set { Check(); currentVelocity = value; } }
-        public Vector3 angularVelocity { get; set; }
         public Vector3 inertiaTensor { get; set; } = Vector3.one;
         public Quaternion inertiaTensorRotation { get; set; } = Quaternion.identity;
         public Vector3 position { get { return transform.position; } set { transform.position = value; } }
@@ -210,11 +206,9 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
-        public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
     }
     public sealed class BoxCollider : Collider { }
-    public sealed class MeshCollider : Collider { public Mesh sharedMesh { get; set; } public bool convex { get; set; } }
+    public sealed class MeshCollider : Collider { public Mesh sharedMesh { get; set; } }
     public sealed class Collision
     {
         public Collider collider { get; internal set; }
@@ -224,9 +218,6 @@ namespace UnityEngine
     public sealed class ParticleSystem : Component
     {
         public float playbackSpeed { get; set; } = 1f;
-        public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
     }
 
     public struct Keyframe
@@ -242,15 +233,6 @@ namespace UnityEngine
         {
             return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
         }
-        public float Evaluate(float time)
-        {
-            if (keys.Length == 0) return 0;
-            Keyframe a = keys[0], b = keys[keys.Length - 1];
-            if (time <= a.time || b.time <= a.time) return a.value;
-            if (time >= b.time) return b.value;
-            float t = (time - a.time) / (b.time - a.time);
-            return a.value + (b.value - a.value) * t * t * (3 - 2 * t);
-        }
     }
 }
 
@@ -262,8 +244,6 @@ namespace UnityEngine.Events
     {
         private readonly List<UnityAction> listeners = new List<UnityAction>();
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction call) { listeners.Remove(call); }
-        public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke() { foreach (UnityAction call in listeners.ToArray()) call(); }
     }
 }

@@ -15,7 +15,6 @@ namespace UnityEngine
         public static float unscaledTime { get; internal set; }
         public static float realtimeSinceStartup { get; internal set; }
         public static float deltaTime { get; internal set; }
-        public static float fixedDeltaTime { get; internal set; } = 0.02f;
         public static float timeScale { get; set; } = 1f;
         public static int frameCount { get; internal set; }
     }
@@ -24,7 +23,6 @@ namespace UnityEngine
     {
         internal static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
         public static bool GetKeyDown(KeyCode key) { return pressed.Contains(key); }
-        public static bool GetKey(KeyCode key) { return pressed.Contains(key); }
     }
 
     public static class Debug
@@ -77,7 +75,6 @@ namespace UnityEngine
             if (!c.done) routines.Add(c);
             return c;
         }
-        internal static void StopAll(MonoBehaviour owner) { foreach (Coroutine c in routines) if (c.owner == (object)owner) c.done = true; }
 
         /// <summary>Makes a new, empty game object a prefab asset: outside the scene, instantiated to be used.</summary>
         public static GameObject MakeAsset(GameObject go) { go.asset = true; return go; }

@@ -23,7 +23,6 @@ namespace UnityEngine
         public HideFlags hideFlags { get; set; }
 
         public Object() { Live.Add(this); }
-        public int GetInstanceID() { return id; }
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
         public static bool operator ==(Object a, Object b)
@@ -153,7 +152,8 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         private bool active = true;
-        internal bool awake, asset;
+
+        internal bool asset;
         /// <summary>A prefab asset (its root is one): not in the scene, so its behaviours never run.</summary>
         internal bool IsAsset { get { return transform.root.gameObject.asset; } }
         public int layer { get; set; }
@@ -164,7 +164,6 @@ namespace UnityEngine
         {
             this.name = name;
             AttachTransform(types != null && types.Contains(typeof(RectTransform)) ? new RectTransform() : new Transform());
-            awake = true;
             foreach (Type type in types ?? new Type[0])
                 if (!typeof(Transform).IsAssignableFrom(type)) AddComponent(type);
         }
@@ -188,7 +187,6 @@ namespace UnityEngine
         internal void Awaken()
         {
             if (!activeInHierarchy || IsAsset) return;
-            awake = true;
             foreach (Component c in components.ToArray())
                 if (c is MonoBehaviour m && !m.awoken && !c.destroyed) { m.awoken = true; Messages.Send(m, "Awake"); }
             foreach (Transform child in transform.children.ToArray()) child.gameObject.Awaken();
@@ -314,8 +312,6 @@ namespace UnityEngine
     {
         [NonCopied] internal bool awoken, started;
         public Coroutine StartCoroutine(IEnumerator routine) { return EngineLoop.Start(this, routine); }
-        public void StopAllCoroutines() { EngineLoop.StopAll(this); }
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class ScriptableObject : Object
