@@ -65,13 +65,12 @@ public class LoadTests
     [Fact]
     public void J1_AwakeInstallsEveryHookBindsTheSettingAndAddsTheController()
     {
-        var patched = Harmony.GetAllPatchedMethods().Select(m => m.DeclaringType.Name + "." + m.Name).ToList();
-        foreach (string method in new[] { "UnitBlueprint.SetWeapon", "UnitBlueprint.Spawn", "UnitRig.SpawnProps", "UnitRig.SpawnProp", "Unit.Start",
-            "RangeWeapon.SetProjectileStats", "RangeWeapon.Start", "RangeWeapon.Reload", "DodgeMove.DoMove", "Mount.Update", "Mount.EnterMount",
-            "BlockMove.GetAcceptableRigs", "BlockMove.ProjectileBlock", "UnitPlacementBrush.RemoveUnitInternal", "CharacterMovement.Start",
-            "CharacterMovement.Update", "CharacterMovement.FixedUpdate" })
-            Assert.Contains(method, patched);
-        Assert.Contains(patched, m => m.StartsWith("<DoMoveSequence>") && m.EndsWith("MoveNext"));
+        var hooks = Harmony.GetAllPatchedMethods().Select(Harmony.GetPatchInfo)
+            .SelectMany(p => p.Prefixes.Concat(p.Postfixes).Concat(p.Finalizers)).Select(p => p.PatchMethod.DeclaringType).ToHashSet();
+        Type[] patches = typeof(PortPlugin).Assembly.GetTypes().Where(t => t.IsDefined(typeof(HarmonyPatch), false)).ToArray();
+        Assert.Equal(17, patches.Length);
+        Assert.All(patches, t => Assert.Contains(t, hooks));
+        Assert.Contains(Harmony.GetAllPatchedMethods(), m => m.DeclaringType.Name == "CharacterMovement" && m.Name == "FixedUpdate");
         Assert.Equal(1, game.Count("0.9.4 loaded"));
         Assert.Equal(0, game.Count("unavailable") + game.Count("Could not install"));
         string config = File.ReadAllText(Path.Combine(game.Root, "BepInEx", "config", "modernization.port.bepinex.cfg"));
@@ -99,7 +98,9 @@ public class LoadTests
         Assert.Contains(factions["Modern"].Units, u => u.Entity.Name == "AK-47");
         Assert.Equal(1, game.Count("MODERNIZATION READY: 74 blueprints, 3 factions"));
         Assert.Equal(1, game.Count("Template preflight complete: 49"));
-        Assert.Single(Content.Sounds.soundBank.Categories, c => c.categoryName == "Modernization");
+        Assert.Single(Content.Sounds.soundBank.Categories, c => c.categoryName == "Modernization" && c.soundEffects.Length == 29);
+        Assert.Equal((72, 29), (PinaCollada.Models.Count, PinaCollada.Textures.Count));
+        Assert.Equal(1, PinaCollada.Models["Ak-47"].Mesh.subMeshCount);
         Game.Wait(2);
         Assert.Equal(1, game.Count("MODERNIZATION READY"));
     }
