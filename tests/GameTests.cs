@@ -101,6 +101,8 @@ public class LoadTests
         Assert.Single(Content.Sounds.soundBank.Categories, c => c.categoryName == "Modernization" && c.soundEffects.Length == 29);
         Assert.Equal((72, 29), (PinaCollada.Models.Count, PinaCollada.Textures.Count));
         Assert.Equal(1, PinaCollada.Models["Ak-47"].Mesh.subMeshCount);
+        Assert.All(UModLoader.UPool.MyPool.GetObject("RPG").GetComponent<MeshRenderer>().sharedMaterials, m => Assert.Equal(122f / 256f, m.color.g));
+        Assert.All(((GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"]).GetComponent<MeshRenderer>().sharedMaterials, m => Assert.Equal(1f, m.color.g));
         Game.Wait(2);
         Assert.Equal(1, game.Count("MODERNIZATION READY"));
     }

@@ -265,6 +265,7 @@ namespace GameHost
             unit.m_propData = unit.m_props.Select(p => new PropItemData()).ToArray();
             unit.voiceBundle = ScriptableObject.CreateInstance<VoiceBundle>();
             unit.voiceBundle.VocalRef = "Voices/" + name;
+            unit.voiceBundle.name = name + " voice";
             Database.Add(unit);
             faction.Units = faction.Units.Concat(new[] { unit }).ToArray();
             return unit;

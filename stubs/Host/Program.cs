@@ -141,7 +141,7 @@ namespace GameHost
         private static UnitBlueprint Blueprint(string name)
         {
             ContentDatabase database = ContentDatabase.Instance();
-            return database?.LandfallContentDatabase.GetUnitBlueprints().FirstOrDefault(b => b.Entity.Name == name || b.name == name);
+            return database?.LandfallContentDatabase.GetUnitBlueprints().FirstOrDefault(b => b.Entity.Name == name);
         }
 
         private static void Spawn(string name, string team)
@@ -217,7 +217,7 @@ namespace GameHost
             if (int.TryParse(name, out int id)) { Hierarchy(Need(name).transform, 0); return; }
             ContentDatabase database = ContentDatabase.Instance();
             UnityEngine.Object asset = (UnityEngine.Object)Blueprint(name)
-                ?? database?.LandfallContentDatabase.GetFactions().FirstOrDefault(f => f.Entity.Name == name || f.name == name);
+                ?? database?.LandfallContentDatabase.GetFactions().FirstOrDefault(f => f.Entity.Name == name);
             if (asset) { Fields(asset, "  "); return; }
             GameObject go = Resources.FindObjectsOfTypeAll<GameObject>().FirstOrDefault(g => g.name == "Modernization/" + name)
                 ?? Resources.FindObjectsOfTypeAll<GameObject>().FirstOrDefault(g => g.name == name);

@@ -224,6 +224,7 @@ namespace UnityEngine
     {
         public float time, value;
         public Keyframe(float time, float value) { this.time = time; this.value = value; }
+        public override string ToString() { return "(" + time + ", " + value + ")"; }
     }
     public sealed class AnimationCurve
     {

@@ -111,7 +111,7 @@ namespace ModernizationPort.Legacy
             gameObject.GetComponent<Explosion>().force *= 1F;
             gameObject.GetComponent<Explosion>().radius *= 1F;
             gameObject.GetComponent<ParticleSystem>().playbackSpeed *= 0.5F;
-            foreach (Renderer renderer in gameObject.GetComponentsInChildren<Renderer>())
+            foreach (Renderer renderer in gameObject.GetComponentsInChildren<Renderer>(true))
             {
                 foreach (Material material in renderer.materials)
                 {
@@ -131,7 +131,7 @@ namespace ModernizationPort.Legacy
             GameObject gameObject3 = UModLoader.UPool.MyPool.AddObject("Tank", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
             gameObject3.GetComponent<Explosion>().force *= 1F;
             gameObject3.GetComponent<Explosion>().radius *= 1.1F;
-            foreach (Renderer renderer2 in gameObject3.GetComponentsInChildren<Renderer>())
+            foreach (Renderer renderer2 in gameObject3.GetComponentsInChildren<Renderer>(true))
             {
                 foreach (Material material2 in renderer2.materials)
                 {
@@ -156,7 +156,7 @@ namespace ModernizationPort.Legacy
             // the particle effect takes four times its base duration, so a short lifetime would
             // cut it off.
             gameObject12.GetComponent<RemoveAfterSeconds>().seconds = 10F;
-            foreach (Renderer renderer3 in gameObject12.GetComponentsInChildren<Renderer>())
+            foreach (Renderer renderer3 in gameObject12.GetComponentsInChildren<Renderer>(true))
             {
                 foreach (Material material3 in renderer3.materials)
                 {
@@ -173,7 +173,7 @@ namespace ModernizationPort.Legacy
             gameObject13.GetComponent<Explosion>().force *= 1.1F;
             gameObject13.GetComponent<Explosion>().radius *= 1.2F;
             gameObject13.GetComponent<RemoveAfterSeconds>().seconds = 5F;
-            foreach (Renderer renderer4 in gameObject13.GetComponentsInChildren<Renderer>())
+            foreach (Renderer renderer4 in gameObject13.GetComponentsInChildren<Renderer>(true))
             {
                 foreach (Material material4 in renderer4.materials)
                 {
@@ -188,7 +188,7 @@ namespace ModernizationPort.Legacy
             gameObject14.GetComponent<Explosion>().force *= 1.2F;
             gameObject14.GetComponent<Explosion>().radius *= 1.5F;
             gameObject14.GetComponent<RemoveAfterSeconds>().seconds = 10F;
-            foreach (Renderer renderer5 in gameObject14.GetComponentsInChildren<Renderer>())
+            foreach (Renderer renderer5 in gameObject14.GetComponentsInChildren<Renderer>(true))
             {
                 foreach (Material material5 in renderer5.materials)
                 {
@@ -205,7 +205,7 @@ namespace ModernizationPort.Legacy
             gameObject15.GetComponent<Explosion>().force *= 1.1F;
             gameObject15.GetComponent<Explosion>().radius *= 1.5F;
             gameObject15.GetComponent<RemoveAfterSeconds>().seconds = 7.5F;
-            foreach (Renderer renderer6 in gameObject15.GetComponentsInChildren<Renderer>())
+            foreach (Renderer renderer6 in gameObject15.GetComponentsInChildren<Renderer>(true))
             {
                 foreach (Material material6 in renderer6.materials)
                 {
@@ -234,7 +234,7 @@ namespace ModernizationPort.Legacy
             // to zero.
             gameObject16.GetComponent<AddScreensShake>().amount *= 3F;
             gameObject16.GetComponent<Explosion>().minMassCap = 30F;
-            foreach (Renderer renderer7 in gameObject16.GetComponentsInChildren<Renderer>())
+            foreach (Renderer renderer7 in gameObject16.GetComponentsInChildren<Renderer>(true))
             {
                 // The array is read once into a local so both loops below change the same material
                 // instances; each read of renderer.materials hands back per-renderer instances, so
@@ -263,7 +263,7 @@ namespace ModernizationPort.Legacy
             gameObject17.GetComponent<Explosion>().radius *= 0.9F;
             gameObject17.GetComponent<ParticleSystem>().playbackSpeed *= 0.75F;
             gameObject17.GetComponent<Explosion>().damage = 250F;
-            foreach (Renderer renderer8 in gameObject17.GetComponentsInChildren<Renderer>())
+            foreach (Renderer renderer8 in gameObject17.GetComponentsInChildren<Renderer>(true))
             {
                 foreach (Material material7 in renderer8.materials)
                 {
@@ -275,7 +275,7 @@ namespace ModernizationPort.Legacy
             GameObject gameObject18 = UModLoader.UPool.MyPool.AddObject("Artillery strike", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
             gameObject18.GetComponent<Explosion>().force *= 1.125F;
             gameObject18.GetComponent<Explosion>().radius *= 1.2F;
-            foreach (Renderer renderer9 in gameObject18.GetComponentsInChildren<Renderer>())
+            foreach (Renderer renderer9 in gameObject18.GetComponentsInChildren<Renderer>(true))
             {
                 foreach (Material material8 in renderer9.materials)
                 {
@@ -296,7 +296,7 @@ namespace ModernizationPort.Legacy
             // Damage is 0.001, not 0, so the explosion still treats it as a damaging hit while
             // dealing almost nothing.
             gameObject19.GetComponent<Explosion>().damage = 0.001F;
-            foreach (Renderer renderer10 in gameObject19.GetComponentsInChildren<Renderer>())
+            foreach (Renderer renderer10 in gameObject19.GetComponentsInChildren<Renderer>(true))
             {
                 foreach (Material material9 in renderer10.materials)
                 {
@@ -312,7 +312,7 @@ namespace ModernizationPort.Legacy
             gameObject20.GetComponent<Explosion>().force *= 0.3F;
             gameObject20.GetComponent<AddScreensShake>().amount = 0F;
             gameObject20.GetComponent<Explosion>().radius *= 0.1F;
-            foreach (Renderer renderer11 in gameObject20.GetComponentsInChildren<Renderer>())
+            foreach (Renderer renderer11 in gameObject20.GetComponentsInChildren<Renderer>(true))
             {
                 foreach (Material material10 in renderer11.materials)
                 {
@@ -330,7 +330,7 @@ namespace ModernizationPort.Legacy
             gameObject21.GetComponent<Explosion>().damage = 500F;
             gameObject21.GetComponent<ParticleSystem>().playbackSpeed *= 0.5F;
             gameObject21.GetComponent<AddScreensShake>().amount *= 1F;
-            foreach (Renderer renderer12 in gameObject21.GetComponentsInChildren<Renderer>())
+            foreach (Renderer renderer12 in gameObject21.GetComponentsInChildren<Renderer>(true))
             {
                 foreach (Material material11 in renderer12.materials)
                 {
@@ -347,7 +347,7 @@ namespace ModernizationPort.Legacy
             gameObject22.GetComponent<Explosion>().radius *= 0.5F;
             gameObject22.GetComponent<Explosion>().damage = 250F;
             gameObject22.GetComponent<AddScreensShake>().amount *= 0.75F;
-            foreach (Renderer renderer13 in gameObject22.GetComponentsInChildren<Renderer>())
+            foreach (Renderer renderer13 in gameObject22.GetComponentsInChildren<Renderer>(true))
             {
                 foreach (Material material12 in renderer13.materials)
                 {
