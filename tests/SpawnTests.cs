@@ -28,6 +28,8 @@ public class SpawnTests
         Assert.Equal(30, Ammo(gun));
         Assert.Equal(0.1f, gun.internalCooldown);
         Assert.Equal(0.1f, ak.lowestAttackTimeOfWeapons);
+        Assert.NotSame(ak.unitBlueprint.Entity, ak.Entity);
+        Assert.Equal(ak.unitBlueprint.Entity.GUID, ak.Entity.GUID);
         Assert.Equal("Modernization/AK-47", gun.transform.Find("PinaCollada Mesh Object").GetComponent<MeshFilter>().sharedMesh.name);
         Assert.False(gun.GetComponent<MeshRenderer>().enabled);
         GameObject shared = Native("Musketeer").RightWeapon.GetComponent<RangeWeapon>().ObjectToSpawn;
@@ -51,7 +53,7 @@ public class SpawnTests
         Assert.Same(shared, musket.ObjectToSpawn);
         Assert.Null(musket.GetComponent<LegacyMagazine>());
         Assert.Null(musketeer.GetComponent<PortUnitState>());
-        Assert.Null(musketeer.Entity);
+        Assert.Same(musketeer.unitBlueprint.Entity, musketeer.Entity);
     }
 
     [Fact]

@@ -55,6 +55,7 @@ namespace Landfall.TABS
         {
             var spawned = new List<GameObject> { unitToSpawn.gameObject };
             unitToSpawn.unitBlueprint = this;
+            unitToSpawn.m_entity = Entity;
             unitToSpawn.transform.localScale = Vector3.one * sizeMultiplier;
             Transform dataHolder = unitToSpawn.transform.Find("Data") ?? new GameObject("Data").transform;
             dataHolder.SetParent(unitToSpawn.transform, false);
@@ -113,7 +114,7 @@ namespace Landfall.TABS
     public sealed class Unit : MonoBehaviour, IDatabaseEntity
     {
         public enum UnitType { Warrior, Sapper, Structure }
-        private DatabaseEntity m_entity;
+        internal DatabaseEntity m_entity;
         public UnitBlueprint unitBlueprint;
         public DataHandler data;
         public UnitType unitType;
