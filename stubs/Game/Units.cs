@@ -314,7 +314,7 @@ namespace Landfall.TABS
             if (ammo <= 0) Reload();
         }
 
-        /// <summary>Gives the projectile its team, speed and owner.</summary>
+        /// <summary>Gives the projectile its team and speed.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetProjectileStats(GameObject spawnedObject, Vector3 direction)
         {
