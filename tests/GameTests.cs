@@ -107,8 +107,51 @@ public class LoadTests
         Assert.Equal(1, game.Count("MODERNIZATION READY"));
     }
 
+    /// <summary>A second game in its own load context, so its static state is its own.</summary>
+    private sealed class SecondGame : System.Runtime.Loader.AssemblyLoadContext
+    {
+        private static readonly string[] Own = { "UnityEngine", "BepInEx", "Assembly-CSharp", "GameHost", "Modernization" };
+        protected override Assembly Load(AssemblyName name)
+        {
+            return Own.Contains(name.Name) ? LoadFromAssemblyPath(Path.Combine(AppContext.BaseDirectory, name.Name + ".dll")) : null;
+        }
+        public Type Type(string assembly, string name) { return LoadFromAssemblyName(new AssemblyName(assembly)).GetType(name, true); }
+    }
+
     [Fact]
-    public void J2_AFailedAttemptRollsBackEverythingAndLogsOneError()
+    public void J2_AFailedAttemptRollsBackEveryRegisteredUnitAndFactionAndLogsOneError()
+    {
+        var second = new SecondGame();
+        Type gameType = second.Type("GameHost", "GameHost.Game"), category = second.Type("Assembly-CSharp", "Landfall.TABS.SoundBankCategory");
+        string output = game.Console(() =>
+        {
+            gameType.GetMethod("Start").Invoke(null, new object[] { Path.Combine(game.Root, "second") });
+            object player = second.Type("GameHost", "GameHost.Content").GetProperty("Sounds").GetValue(null);
+            object bank = player.GetType().GetField("soundBank").GetValue(player);
+            var categories = (Array)bank.GetType().GetField("Categories").GetValue(bank);
+            var grown = Array.CreateInstance(category, categories.Length + 1);
+            categories.CopyTo(grown, 0);
+            object taken = Activator.CreateInstance(category);
+            category.GetField("categoryName").SetValue(taken, "Modernization");
+            grown.SetValue(taken, categories.Length);
+            bank.GetType().GetField("Categories").SetValue(bank, grown);
+            second.Type("BepInEx", "BepInEx.Chainloader").GetMethod("Load").Invoke(null, new object[] { second.Type("Modernization", "ModernizationPort.PortPlugin").Assembly });
+            gameType.GetMethod("Wait").Invoke(null, new object[] { 3f });
+            gameType.GetMethod("Execute").Invoke(null, new object[] { "factions" });
+        });
+        string[] lines = output.Split('\n');
+        Assert.Contains(lines, l => l.Contains("Vehicle seats prepared: Tank"));
+        Assert.Single(lines, l => l.StartsWith("[Error") && l.Contains("rolled back: System.InvalidOperationException: Another Modernization audio category"));
+        Assert.Equal(new[] { "0: Tribal", "1: Farmer", "2: Secret (hidden)" }, lines.Where(l => l.Length > 2 && l[1] == ':').Select(l => l.Substring(0, l.IndexOf(':', 3))).ToArray());
+        object database = second.Type("Assembly-CSharp", "DM.ContentDatabase").GetMethod("Instance").Invoke(null, null);
+        object content = database.GetType().GetProperty("LandfallContentDatabase").GetValue(database);
+        Assert.Equal(17, ((System.Collections.IEnumerable)content.GetType().GetMethod("GetUnitBlueprints").Invoke(content, null)).Cast<object>().Count());
+        object loader = database.GetType().GetProperty("AssetLoader").GetValue(database);
+        Assert.Empty((System.Collections.IDictionary)loader.GetType().GetField("m_nonStreamableAssets", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(loader));
+    }
+
+    [Fact]
+    public void J2_TheHostWithoutThePackageRollsBackAndKeepsTheGamesFactions()
     {
         string hostDir = typeof(LoadTests).Assembly.GetCustomAttributes<AssemblyMetadataAttribute>().Single(a => a.Key == "HostDir").Value;
         string root = Path.Combine(Path.GetTempPath(), "modernization-host-" + Guid.NewGuid().ToString("N"));
