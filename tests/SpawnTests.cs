@@ -98,6 +98,8 @@ public class SpawnTests
         Unit tank = game.Spawn("Tank");
         Game.Wait(0.1f);
         BlockMove block = tank.GetComponentInChildren<BlockMove>();
+        Assert.Equal(2.1f, block.blockPower);
+        Assert.Equal(1f, ((GameObject)UModLoader.ULoader.VDic["moves"]["BlockShogun"]).GetComponent<BlockMove>().blockPower);
         var rigs = (System.Collections.Generic.List<Rigidbody>)typeof(BlockMove).GetField("acceptableRigs", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(block);
         Assert.Equal(new[] { tank.data.mainRig }, rigs);
         Assert.Equal(1, game.Count("BlockMove anchored to the vehicle body"));
