@@ -96,7 +96,7 @@ namespace GameHost
                     default: Console.WriteLine("[Game] unknown command: " + words[0]); break;
                 }
             }
-            catch (Exception e) when (e is ArgumentException || e is FormatException || e is KeyNotFoundException || e is OverflowException || e is NullReferenceException && arg == null)
+            catch (Exception e) when (e is ArgumentException || e is FormatException || e is KeyNotFoundException || e is OverflowException)
             {
                 Console.WriteLine("[Game] " + (arg == null ? "missing argument for " + words[0] : e.Message));
             }
