@@ -108,10 +108,6 @@ namespace UnityEngine
 
     public sealed class Sprite : Object
     {
-        public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
-        public float pixelsPerUnit { get; private set; }
-        public Vector4 border { get; private set; }
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f)
         {
             return Create(texture, rect, pivot, pixelsPerUnit, 0, SpriteMeshType.Tight, Vector4.zero);
@@ -119,20 +115,17 @@ namespace UnityEngine
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit, uint extrude, SpriteMeshType meshType, Vector4 border)
         {
             if (!texture) throw new ArgumentNullException(nameof(texture));
-            return new Sprite { texture = texture, rect = rect, pixelsPerUnit = pixelsPerUnit, border = border, name = texture.name };
+            return new Sprite { name = texture.name };
         }
     }
 
     public sealed class AudioClip : Object
     {
         private float[] data;
-        public int samples { get; private set; }
-        public int channels { get; private set; }
-        public int frequency { get; private set; }
-        public float length { get { return frequency == 0 ? 0 : (float)samples / frequency; } }
+        private int channels;
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
         {
-            return new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency, data = new float[lengthSamples * channels] };
+            return new AudioClip { name = name, channels = channels, data = new float[lengthSamples * channels] };
         }
         public bool SetData(float[] values, int offsetSamples)
         {
@@ -144,9 +137,7 @@ namespace UnityEngine
 
     public sealed class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public bool loop { get; set; }
-        public float volume { get; set; } = 1f;
     }
 
     public class Renderer : Component
@@ -183,7 +174,7 @@ namespace UnityEngine
         public TrailRenderer() { sharedMaterials = new[] { new Material(Shader.Find("Standard")) { name = "Trail" } }; }
     }
     public class LineRenderer : Renderer { }
-    public sealed class MeshFilter : Component { public Mesh sharedMesh { get; set; } public Mesh mesh { get { return sharedMesh; } set { sharedMesh = value; } } }
+    public sealed class MeshFilter : Component { public Mesh sharedMesh { get; set; } }
 
     public sealed class Rigidbody : Component
     {

@@ -15,8 +15,6 @@ namespace UnityEngine
         public static float unscaledTime { get; internal set; }
         public static float realtimeSinceStartup { get; internal set; }
         public static float deltaTime { get; internal set; }
-        public static float timeScale { get; set; } = 1f;
-        public static int frameCount { get; internal set; }
     }
 
     public static class Input
@@ -85,10 +83,9 @@ namespace UnityEngine
         public static void Step(float seconds)
         {
             Time.deltaTime = seconds;
-            Time.time += seconds * Time.timeScale;
+            Time.time += seconds;
             Time.unscaledTime += seconds;
             Time.realtimeSinceStartup += seconds;
-            Time.frameCount++;
             MonoBehaviour[] behaviours = Object.Live.OfType<MonoBehaviour>().ToArray();
             foreach (MonoBehaviour b in behaviours)
                 if (b && !b.started && b.isActiveAndEnabled && b.awoken) { b.started = true; Messages.Send(b, "Start"); }

@@ -145,7 +145,6 @@ namespace UnityEngine
         /// <summary>A prefab asset (its root is one): not in the scene, so its behaviours never run.</summary>
         internal bool IsAsset { get { return transform.root.gameObject.asset; } }
         public int layer { get; set; }
-        public string tag { get; set; } = "Untagged";
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] types)
@@ -230,7 +229,7 @@ namespace UnityEngine
 
         internal GameObject CopyTree(Dictionary<object, object> map, Transform parent)
         {
-            var copy = new GameObject(true) { name = name, hideFlags = hideFlags, layer = layer, tag = tag, active = active };
+            var copy = new GameObject(true) { name = name, hideFlags = hideFlags, layer = layer, active = active };
             map[this] = copy;
             var t = (Transform)Activator.CreateInstance(transform.GetType(), true);
             copy.AttachTransform(t);
@@ -266,7 +265,6 @@ namespace UnityEngine
         internal GameObject owner;
         public GameObject gameObject { get { Check(); return owner; } }
         public Transform transform { get { Check(); return owner.transform; } }
-        public string tag { get { return owner.tag; } set { owner.tag = value; } }
         public override string name { get { return owner == null ? base.name : owner.name; } set { if (owner == null) base.name = value; else owner.name = value; } }
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
         public Component GetComponent(Type type) { return owner.GetComponent(type); }
