@@ -46,7 +46,7 @@ namespace UnityEngine
     public class YieldInstruction { }
     public sealed class Coroutine : YieldInstruction
     {
-        internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+        internal IEnumerator routine;
         internal MonoBehaviour owner;
         internal float waitUntil;
         internal bool done;
@@ -67,8 +67,7 @@ namespace UnityEngine
 
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
-            var c = new Coroutine { owner = owner };
-            c.stack.Push(routine);
+            var c = new Coroutine { owner = owner, routine = routine };
             Advance(c);
             if (!c.done) routines.Add(c);
             return c;
@@ -101,33 +100,19 @@ namespace UnityEngine
             Input.pressed.Clear();
         }
 
+        /// <summary>Runs the routine to its next yield: null waits a frame, WaitForSeconds its seconds.</summary>
         private static void Advance(Coroutine c)
         {
-            while (!c.done)
-            {
-                if (!c.owner || !c.owner.gameObject.activeInHierarchy) { c.done = true; return; }
-                IEnumerator top = c.stack.Peek();
-                bool more;
-                try { more = top.MoveNext(); }
-                catch (Exception e) { Debug.LogException(e); c.done = true; return; }
-                if (!more) { c.stack.Pop(); if (c.stack.Count == 0) c.done = true; continue; }
-                object current = top.Current;
-                if (current is WaitForSeconds wait) { c.waitUntil = Time.time + wait.seconds; return; }
-                if (current is IEnumerator nested) { c.stack.Push(nested); continue; }
-                if (current is Coroutine other) { if (!other.done) { c.waitUntil = Time.time; c.stack.Push(WaitFor(other)); } continue; }
-                c.waitUntil = Time.time + 1e-6f;
-                return;
-            }
+            if (!c.owner || !c.owner.gameObject.activeInHierarchy) { c.done = true; return; }
+            try { c.done = !c.routine.MoveNext(); }
+            catch (Exception e) { Debug.LogException(e); c.done = true; return; }
+            c.waitUntil = Time.time + (c.routine.Current is WaitForSeconds wait ? wait.seconds : 1e-6f);
         }
-        private static IEnumerator WaitFor(Coroutine other) { while (!other.done) yield return null; }
     }
 
     public struct RaycastHit
     {
-        public Vector3 point;
-        public float distance;
         public Collider collider { get; internal set; }
-        public Transform transform { get { return collider ? collider.transform : null; } }
     }
 
     public static class Physics
@@ -141,7 +126,7 @@ namespace UnityEngine
             if (direction.y >= 0 || origin.y < 0) return false;
             float distance = origin.y / -direction.normalized.y;
             if (distance > maxDistance) return false;
-            hit.distance = distance; hit.point = origin + direction.normalized * distance; hit.collider = Ground;
+            hit.collider = Ground;
             return true;
         }
     }
