@@ -251,7 +251,7 @@ namespace GameHost
             if (value is UnityEngine.Object o) return o ? o.name : "null (destroyed)";
             if (value is string s) return "\"" + s + "\"";
             if (value is DatabaseEntity e) return e.Name + " " + e.GUID;
-            if (value is IEnumerable list && !(value is string))
+            if (value is IEnumerable list)
             {
                 var items = list.Cast<object>().Select(Format).ToList();
                 return "[" + string.Join(", ", items.Take(12)) + (items.Count > 12 ? ", ... " + items.Count + " in all" : "") + "]";
