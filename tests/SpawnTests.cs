@@ -37,6 +37,9 @@ public class SpawnTests
         Assert.Null(gun.ObjectToSpawn.GetComponent<PooledProjectile>());
         Assert.NotNull(ak.transform.Find("Head/Militaryhelmet5"));
         Assert.NotNull(ak.GetComponentInChildren<DodgeMove>());
+        EventCondition flameRange = game.Spawn("Flamethrower").GetComponentInChildren<ConditionalEvent>().events[0].conditions[0];
+        Assert.Equal(EventCondition.RangeType.Less, flameRange.rangeType);
+        Assert.Equal(25f, flameRange.value);
 
         string output = game.Console(() => Game.Execute("fire " + Game.IdOf(ak) + " 30"));
         ProjectileHit[] shots = Resources.FindObjectsOfTypeAll<PortProjectile>().Select(p => p.GetComponent<ProjectileHit>()).Where(h => h.gameObject.activeInHierarchy).ToArray();

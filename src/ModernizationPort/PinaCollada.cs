@@ -64,6 +64,7 @@ namespace ModernizationPort
             // Results are cached for the process; a load that throws leaves this false, so the
             // next call retries from the start of the file.
             if (loaded) return;
+            Models.Clear(); Textures.Clear(); Sounds.Clear();
             // The package is expected beside the plugin assembly, not in the working directory.
             string path = Path.Combine(Path.GetDirectoryName(typeof(PinaCollada).Assembly.Location), "Modernization.assets.gz");
             using (var file = File.OpenRead(path))

@@ -66,7 +66,7 @@ namespace ModernizationPort
                         && condition.valueType == EventCondition.ValueType.Distance)
                     {
                         condition.value = range;
-                        condition.rangeType = EventCondition.RangeType.Equal;
+                        condition.rangeType = EventCondition.RangeType.Less;
                     }
                     // Target counts are taken over all targets, not only those already in range.
                     if (condition.conditionType == EventCondition.ConditionType.TargetAmount)

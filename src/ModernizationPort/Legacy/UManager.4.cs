@@ -1114,11 +1114,11 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("militarybasewall").gameObject.AddComponent<MeshCollider>();
                 foreach (MeshCollider meshCollider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
-                    UnityEngine.AI.NavMeshObstacle navMeshObstacle = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("militarybasewall").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
-                    navMeshObstacle.carving = true;
-                    navMeshObstacle.carveOnlyStationary = true;
                     meshCollider.gameObject.layer = 9;
                 }
+                UnityEngine.AI.NavMeshObstacle navMeshObstacle = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("militarybasewall").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+                navMeshObstacle.carving = true;
+                navMeshObstacle.carveOnlyStationary = true;
             }
             if(UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Military base wall(side)"))
             {
