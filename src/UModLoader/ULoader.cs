@@ -188,6 +188,7 @@ namespace UModLoader
             {
                 ((IDictionary)AccessTools.Field(typeof(DM.LandfallContentDatabase), "m_unitBlueprints").GetValue(Native)).Remove(unit.Entity.GUID);
                 assets.Remove(unit.Entity.GUID);
+                if (unit.voiceBundle) UnityEngine.Object.Destroy(unit.voiceBundle);
                 UnityEngine.Object.Destroy(unit);
             }
             foreach (Faction faction in CreatedFactions)

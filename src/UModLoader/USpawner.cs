@@ -27,8 +27,9 @@ namespace UModLoader
             Vector3 step = current - previous;
             // Casts along the path moved since the last frame, plus a 0.05 margin, so fast
             // movement cannot pass through the ground between frames. It falls back to a 0.3
-            // downward probe. Colliders that belong to units do not count as ground.
-            if (step.sqrMagnitude > 0.0001f && Physics.Raycast(previous, step.normalized, out RaycastHit hit, step.magnitude + 0.05f) && !hit.collider.GetComponentInParent<Unit>()) Begin();
+            // downward probe. Colliders that belong to units or to the spawner itself do not count
+            // as ground.
+            if (step.sqrMagnitude > 0.0001f && Physics.Raycast(previous, step.normalized, out RaycastHit hit, step.magnitude + 0.05f) && !hit.collider.GetComponentInParent<Unit>() && !hit.collider.transform.IsChildOf(transform)) Begin();
             else if (Physics.Raycast(current, Vector3.down, out hit, 0.3f) && !hit.collider.GetComponentInParent<Unit>()) Begin();
             previous = current;
         }
