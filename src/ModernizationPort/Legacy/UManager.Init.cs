@@ -105,13 +105,13 @@ namespace ModernizationPort.Legacy
             // Each AddObject clones a base game explosion under a new pool key; the edits that
             // follow are applied to that pooled copy, and code that spawns an effect must use the
             // same key string, including its spaces and capitals.
-            GameObject gameObject = UModLoader.UPool.MyPool.AddObject("RPG", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
+            GameObject rpgExplosion = UModLoader.UPool.MyPool.AddObject("RPG", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
             // Multiplying by 1 leaves force at the base value; it is kept so all variants read the
             // same way. The same holds for every other factor of exactly 1.
-            gameObject.GetComponent<Explosion>().force *= 1F;
-            gameObject.GetComponent<Explosion>().radius *= 1F;
-            gameObject.GetComponent<ParticleSystem>().playbackSpeed *= 0.5F;
-            foreach (Renderer renderer in gameObject.GetComponentsInChildren<Renderer>(true))
+            rpgExplosion.GetComponent<Explosion>().force *= 1F;
+            rpgExplosion.GetComponent<Explosion>().radius *= 1F;
+            rpgExplosion.GetComponent<ParticleSystem>().playbackSpeed *= 0.5F;
+            foreach (Renderer renderer in rpgExplosion.GetComponentsInChildren<Renderer>(true))
             {
                 foreach (Material material in renderer.materials)
                 {
@@ -123,123 +123,123 @@ namespace ModernizationPort.Legacy
             }
             // Damage is set outright rather than scaled, so this value replaces the base
             // explosion's damage and does not depend on it.
-            gameObject.GetComponent<Explosion>().damage = 350F;
-            gameObject.GetComponent<PlaySoundEffect>().SoundRef = ("Modernization/Explosionsound");
+            rpgExplosion.GetComponent<Explosion>().damage = 350F;
+            rpgExplosion.GetComponent<PlaySoundEffect>().SoundRef = "Modernization/Explosionsound";
             // localScale is multiplied, so the 1.5 stacks on whatever scale the cloned base
             // carries; calling this twice on one pooled object would give 2.25.
-            gameObject.GetComponent<Explosion>().transform.localScale *= 1.5F;
-            GameObject gameObject3 = UModLoader.UPool.MyPool.AddObject("Tank", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
-            gameObject3.GetComponent<Explosion>().force *= 1F;
-            gameObject3.GetComponent<Explosion>().radius *= 1.1F;
-            foreach (Renderer renderer2 in gameObject3.GetComponentsInChildren<Renderer>(true))
+            rpgExplosion.GetComponent<Explosion>().transform.localScale *= 1.5F;
+            GameObject tankExplosion = UModLoader.UPool.MyPool.AddObject("Tank", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
+            tankExplosion.GetComponent<Explosion>().force *= 1F;
+            tankExplosion.GetComponent<Explosion>().radius *= 1.1F;
+            foreach (Renderer renderer in tankExplosion.GetComponentsInChildren<Renderer>(true))
             {
-                foreach (Material material2 in renderer2.materials)
+                foreach (Material material in renderer.materials)
                 {
-                    material2.color = new Color(255F / 256F, 122F / 256F, 0F);
+                    material.color = new Color(255F / 256F, 122F / 256F, 0F);
                 }
             }
-            gameObject3.GetComponent<Explosion>().damage = 500F;
-            gameObject3.GetComponent<PlaySoundEffect>().SoundRef = ("Modernization/Explosionsound");
-            gameObject3.GetComponent<Explosion>().transform.localScale *= 1.55F;
+            tankExplosion.GetComponent<Explosion>().damage = 500F;
+            tankExplosion.GetComponent<PlaySoundEffect>().SoundRef = "Modernization/Explosionsound";
+            tankExplosion.GetComponent<Explosion>().transform.localScale *= 1.55F;
             // The grenade keeps the base colours because it has no tint loop, unlike the RPG and
             // Tank variants.
-            GameObject gameObject11 = UModLoader.UPool.MyPool.AddObject("Grenade", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
-            gameObject11.GetComponent<Explosion>().force *= 1.035F;
-            gameObject11.GetComponent<Explosion>().radius *= 0.8F;
-            gameObject11.GetComponent<Explosion>().damage = 250F;
-            gameObject11.GetComponent<PlaySoundEffect>().SoundRef = ("Modernization/grenadeexplosion");
-            gameObject11.GetComponent<Explosion>().transform.localScale *= 1.35F;
-            GameObject gameObject12 = UModLoader.UPool.MyPool.AddObject("Drone Strike", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
-            gameObject12.GetComponent<Explosion>().force *= 1.125F;
-            gameObject12.GetComponent<Explosion>().radius *= 2F;
+            GameObject grenadeExplosion = UModLoader.UPool.MyPool.AddObject("Grenade", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
+            grenadeExplosion.GetComponent<Explosion>().force *= 1.035F;
+            grenadeExplosion.GetComponent<Explosion>().radius *= 0.8F;
+            grenadeExplosion.GetComponent<Explosion>().damage = 250F;
+            grenadeExplosion.GetComponent<PlaySoundEffect>().SoundRef = "Modernization/grenadeexplosion";
+            grenadeExplosion.GetComponent<Explosion>().transform.localScale *= 1.35F;
+            GameObject droneStrike = UModLoader.UPool.MyPool.AddObject("Drone Strike", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
+            droneStrike.GetComponent<Explosion>().force *= 1.125F;
+            droneStrike.GetComponent<Explosion>().radius *= 2F;
             // The lifetime is longer here because playback runs at a quarter speed below; at 0.25
             // the particle effect takes four times its base duration, so a short lifetime would
             // cut it off.
-            gameObject12.GetComponent<RemoveAfterSeconds>().seconds = 10F;
-            foreach (Renderer renderer3 in gameObject12.GetComponentsInChildren<Renderer>(true))
+            droneStrike.GetComponent<RemoveAfterSeconds>().seconds = 10F;
+            foreach (Renderer renderer in droneStrike.GetComponentsInChildren<Renderer>(true))
             {
-                foreach (Material material3 in renderer3.materials)
+                foreach (Material material in renderer.materials)
                 {
                     // Dark red, about 0.695, 0.133, 0.133, is used by the slow, large strikes; the
                     // quicker hits use orange.
-                    material3.color = new Color(178F / 256F, 34F / 256F, 34F / 256F);
+                    material.color = new Color(178F / 256F, 34F / 256F, 34F / 256F);
                 }
             }
-            gameObject12.GetComponent<ParticleSystem>().playbackSpeed *= 0.25F;
-            gameObject12.GetComponent<Explosion>().damage = 500F;
-            gameObject12.GetComponent<PlaySoundEffect>().SoundRef = ("Modernization/Explosionsound");
-            gameObject12.GetComponent<Explosion>().transform.localScale *= 3F;
-            GameObject gameObject13 = UModLoader.UPool.MyPool.AddObject("F16missile", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
-            gameObject13.GetComponent<Explosion>().force *= 1.1F;
-            gameObject13.GetComponent<Explosion>().radius *= 1.2F;
-            gameObject13.GetComponent<RemoveAfterSeconds>().seconds = 5F;
-            foreach (Renderer renderer4 in gameObject13.GetComponentsInChildren<Renderer>(true))
+            droneStrike.GetComponent<ParticleSystem>().playbackSpeed *= 0.25F;
+            droneStrike.GetComponent<Explosion>().damage = 500F;
+            droneStrike.GetComponent<PlaySoundEffect>().SoundRef = "Modernization/Explosionsound";
+            droneStrike.GetComponent<Explosion>().transform.localScale *= 3F;
+            GameObject f16Missile = UModLoader.UPool.MyPool.AddObject("F16missile", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
+            f16Missile.GetComponent<Explosion>().force *= 1.1F;
+            f16Missile.GetComponent<Explosion>().radius *= 1.2F;
+            f16Missile.GetComponent<RemoveAfterSeconds>().seconds = 5F;
+            foreach (Renderer renderer in f16Missile.GetComponentsInChildren<Renderer>(true))
             {
-                foreach (Material material4 in renderer4.materials)
+                foreach (Material material in renderer.materials)
                 {
-                    material4.color = new Color(255F / 256F, 122F / 256F, 0F);
+                    material.color = new Color(255F / 256F, 122F / 256F, 0F);
                 }
             }
-            gameObject13.GetComponent<ParticleSystem>().playbackSpeed *= 0.5F;
-            gameObject13.GetComponent<Explosion>().damage = 500F;
-            gameObject13.GetComponent<PlaySoundEffect>().SoundRef = ("Modernization/Explosionsound");
-            gameObject13.GetComponent<Explosion>().transform.localScale *= 1.8F;
-            GameObject gameObject14 = UModLoader.UPool.MyPool.AddObject("F16guidedmissile", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
-            gameObject14.GetComponent<Explosion>().force *= 1.2F;
-            gameObject14.GetComponent<Explosion>().radius *= 1.5F;
-            gameObject14.GetComponent<RemoveAfterSeconds>().seconds = 10F;
-            foreach (Renderer renderer5 in gameObject14.GetComponentsInChildren<Renderer>(true))
+            f16Missile.GetComponent<ParticleSystem>().playbackSpeed *= 0.5F;
+            f16Missile.GetComponent<Explosion>().damage = 500F;
+            f16Missile.GetComponent<PlaySoundEffect>().SoundRef = "Modernization/Explosionsound";
+            f16Missile.GetComponent<Explosion>().transform.localScale *= 1.8F;
+            GameObject f16GuidedMissile = UModLoader.UPool.MyPool.AddObject("F16guidedmissile", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
+            f16GuidedMissile.GetComponent<Explosion>().force *= 1.2F;
+            f16GuidedMissile.GetComponent<Explosion>().radius *= 1.5F;
+            f16GuidedMissile.GetComponent<RemoveAfterSeconds>().seconds = 10F;
+            foreach (Renderer renderer in f16GuidedMissile.GetComponentsInChildren<Renderer>(true))
             {
-                foreach (Material material5 in renderer5.materials)
+                foreach (Material material in renderer.materials)
                 {
-                    material5.color = new Color(178F / 256F, 34F / 256F, 34F / 256F);
+                    material.color = new Color(178F / 256F, 34F / 256F, 34F / 256F);
                 }
             }
-            gameObject14.GetComponent<ParticleSystem>().playbackSpeed *= 0.35F;
-            gameObject14.GetComponent<Explosion>().damage = 750F;
+            f16GuidedMissile.GetComponent<ParticleSystem>().playbackSpeed *= 0.35F;
+            f16GuidedMissile.GetComponent<Explosion>().damage = 750F;
             // With ignoreTeamMates cleared, this blast also damages units on the firing side.
-            gameObject14.GetComponent<Explosion>().ignoreTeamMates = (false);
-            gameObject14.GetComponent<PlaySoundEffect>().SoundRef = ("Modernization/Explosionsound");
-            gameObject14.GetComponent<Explosion>().transform.localScale *= 2.25F;
-            GameObject gameObject15 = UModLoader.UPool.MyPool.AddObject("B2strike", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
-            gameObject15.GetComponent<Explosion>().force *= 1.1F;
-            gameObject15.GetComponent<Explosion>().radius *= 1.5F;
-            gameObject15.GetComponent<RemoveAfterSeconds>().seconds = 7.5F;
-            foreach (Renderer renderer6 in gameObject15.GetComponentsInChildren<Renderer>(true))
+            f16GuidedMissile.GetComponent<Explosion>().ignoreTeamMates = false;
+            f16GuidedMissile.GetComponent<PlaySoundEffect>().SoundRef = "Modernization/Explosionsound";
+            f16GuidedMissile.GetComponent<Explosion>().transform.localScale *= 2.25F;
+            GameObject b2Strike = UModLoader.UPool.MyPool.AddObject("B2strike", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
+            b2Strike.GetComponent<Explosion>().force *= 1.1F;
+            b2Strike.GetComponent<Explosion>().radius *= 1.5F;
+            b2Strike.GetComponent<RemoveAfterSeconds>().seconds = 7.5F;
+            foreach (Renderer renderer in b2Strike.GetComponentsInChildren<Renderer>(true))
             {
-                foreach (Material material6 in renderer6.materials)
+                foreach (Material material in renderer.materials)
                 {
-                    material6.color = new Color(178F / 256F, 34F / 256F, 34F / 256F);
+                    material.color = new Color(178F / 256F, 34F / 256F, 34F / 256F);
                 }
             }
             // At 0.025 the particles play at one fortieth of their normal speed, yet the object is
             // removed after 7.5 seconds, so only the early part of the effect is seen.
-            gameObject15.GetComponent<ParticleSystem>().playbackSpeed *= 0.025F;
-            gameObject15.GetComponent<Explosion>().damage = 500F;
+            b2Strike.GetComponent<ParticleSystem>().playbackSpeed *= 0.025F;
+            b2Strike.GetComponent<Explosion>().damage = 500F;
             // minMassCap is raised on the heavy strikes (2 here, 30 on the nuclear strike) and on
             // the bullet hits.
-            gameObject15.GetComponent<Explosion>().minMassCap = 2F;
-            gameObject15.GetComponent<PlaySoundEffect>().SoundRef = ("Modernization/b2bombsound");
-            gameObject15.GetComponent<Explosion>().transform.localScale *= 2.25F;
-            GameObject gameObject16 = UModLoader.UPool.MyPool.AddObject("NuclearStrike", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
-            gameObject16.GetComponent<Explosion>().force *= 2F;
+            b2Strike.GetComponent<Explosion>().minMassCap = 2F;
+            b2Strike.GetComponent<PlaySoundEffect>().SoundRef = "Modernization/b2bombsound";
+            b2Strike.GetComponent<Explosion>().transform.localScale *= 2.25F;
+            GameObject nuclearStrike = UModLoader.UPool.MyPool.AddObject("NuclearStrike", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
+            nuclearStrike.GetComponent<Explosion>().force *= 2F;
             // Radius grows fifteenfold while visual scale grows 32.5 times, so the fireball looks
             // about twice as wide as the area it damages, judged against the base proportions.
-            gameObject16.GetComponent<Explosion>().radius *= 15F;
-            gameObject16.GetComponent<Explosion>().damage = 10000F;
+            nuclearStrike.GetComponent<Explosion>().radius *= 15F;
+            nuclearStrike.GetComponent<Explosion>().damage = 10000F;
             // 0.0025 is one four-hundredth of normal speed; together with the 30 second lifetime
             // and shrink turned off, the cloud stays large and nearly still until it is removed.
-            gameObject16.GetComponent<ParticleSystem>().playbackSpeed *= 0.0025F;
+            nuclearStrike.GetComponent<ParticleSystem>().playbackSpeed *= 0.0025F;
             // Only this variant and a few others scale screen shake; the bullet hits below set it
             // to zero.
-            gameObject16.GetComponent<AddScreensShake>().amount *= 3F;
-            gameObject16.GetComponent<Explosion>().minMassCap = 30F;
-            foreach (Renderer renderer7 in gameObject16.GetComponentsInChildren<Renderer>(true))
+            nuclearStrike.GetComponent<AddScreensShake>().amount *= 3F;
+            nuclearStrike.GetComponent<Explosion>().minMassCap = 30F;
+            foreach (Renderer renderer in nuclearStrike.GetComponentsInChildren<Renderer>(true))
             {
                 // The array is read once into a local so both loops below change the same material
                 // instances; each read of renderer.materials hands back per-renderer instances, so
                 // the tint never reaches the shared base explosion assets.
-                Material[] materials = renderer7.materials;
+                Material[] materials = renderer.materials;
                 for (int i = 0; i < materials.Length; i++)
                 {
                     materials[i].color = new Color(178F / 256F, 34F / 256F, 34F / 256F);
@@ -252,117 +252,117 @@ namespace ModernizationPort.Legacy
                     materials[j].color = new Color(255F / 256F, 122F / 256F, 0F);
                 }
             }
-            gameObject16.GetComponent<RemoveAfterSeconds>().seconds = 30F;
+            nuclearStrike.GetComponent<RemoveAfterSeconds>().seconds = 30F;
             // Shrink is turned off so the object keeps its full size until removal instead of
             // scaling down.
-            gameObject16.GetComponent<RemoveAfterSeconds>().shrink = (false);
-            gameObject16.GetComponent<PlaySoundEffect>().SoundRef = ("Modernization/nuclearexplosion");
-            gameObject16.GetComponent<Explosion>().transform.localScale *= 32.5F;
-            GameObject gameObject17 = UModLoader.UPool.MyPool.AddObject("helimissile", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
-            gameObject17.GetComponent<Explosion>().force *= 1F;
-            gameObject17.GetComponent<Explosion>().radius *= 0.9F;
-            gameObject17.GetComponent<ParticleSystem>().playbackSpeed *= 0.75F;
-            gameObject17.GetComponent<Explosion>().damage = 250F;
-            foreach (Renderer renderer8 in gameObject17.GetComponentsInChildren<Renderer>(true))
+            nuclearStrike.GetComponent<RemoveAfterSeconds>().shrink = false;
+            nuclearStrike.GetComponent<PlaySoundEffect>().SoundRef = "Modernization/nuclearexplosion";
+            nuclearStrike.GetComponent<Explosion>().transform.localScale *= 32.5F;
+            GameObject heliMissile = UModLoader.UPool.MyPool.AddObject("helimissile", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
+            heliMissile.GetComponent<Explosion>().force *= 1F;
+            heliMissile.GetComponent<Explosion>().radius *= 0.9F;
+            heliMissile.GetComponent<ParticleSystem>().playbackSpeed *= 0.75F;
+            heliMissile.GetComponent<Explosion>().damage = 250F;
+            foreach (Renderer renderer in heliMissile.GetComponentsInChildren<Renderer>(true))
             {
-                foreach (Material material7 in renderer8.materials)
+                foreach (Material material in renderer.materials)
                 {
-                    material7.color = new Color(255F / 256F, 122F / 256F, 0F);
+                    material.color = new Color(255F / 256F, 122F / 256F, 0F);
                 }
             }
-            gameObject17.GetComponent<PlaySoundEffect>().SoundRef = ("Modernization/Explosionsound");
-            gameObject17.GetComponent<Explosion>().transform.localScale *= 1.35F;
-            GameObject gameObject18 = UModLoader.UPool.MyPool.AddObject("Artillery strike", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
-            gameObject18.GetComponent<Explosion>().force *= 1.125F;
-            gameObject18.GetComponent<Explosion>().radius *= 1.2F;
-            foreach (Renderer renderer9 in gameObject18.GetComponentsInChildren<Renderer>(true))
+            heliMissile.GetComponent<PlaySoundEffect>().SoundRef = "Modernization/Explosionsound";
+            heliMissile.GetComponent<Explosion>().transform.localScale *= 1.35F;
+            GameObject artilleryStrike = UModLoader.UPool.MyPool.AddObject("Artillery strike", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
+            artilleryStrike.GetComponent<Explosion>().force *= 1.125F;
+            artilleryStrike.GetComponent<Explosion>().radius *= 1.2F;
+            foreach (Renderer renderer in artilleryStrike.GetComponentsInChildren<Renderer>(true))
             {
-                foreach (Material material8 in renderer9.materials)
+                foreach (Material material in renderer.materials)
                 {
-                    material8.color = new Color(255F / 256F, 122F / 256F, 0F);
+                    material.color = new Color(255F / 256F, 122F / 256F, 0F);
                 }
             }
-            gameObject18.GetComponent<RemoveAfterSeconds>().seconds = 10F;
-            gameObject18.GetComponent<ParticleSystem>().playbackSpeed *= 0.5F;
-            gameObject18.GetComponent<Explosion>().damage = 500F;
-            gameObject18.GetComponent<PlaySoundEffect>().SoundRef = ("Modernization/Explosionsound");
-            gameObject18.GetComponent<Explosion>().transform.localScale *= 1.8F;
+            artilleryStrike.GetComponent<RemoveAfterSeconds>().seconds = 10F;
+            artilleryStrike.GetComponent<ParticleSystem>().playbackSpeed *= 0.5F;
+            artilleryStrike.GetComponent<Explosion>().damage = 500F;
+            artilleryStrike.GetComponent<PlaySoundEffect>().SoundRef = "Modernization/Explosionsound";
+            artilleryStrike.GetComponent<Explosion>().transform.localScale *= 1.8F;
             // Bullet hits clone a different base explosion from the strikes; damage is near zero
             // and radius and force are cut hard, so the effect is mainly visual with a small push.
-            GameObject gameObject19 = UModLoader.UPool.MyPool.AddObject("Small Calliber Bullet hit", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionSamuraiGiant"], true, HideFlags.DontSave);
-            gameObject19.GetComponent<Explosion>().force *= 0.15F;
-            gameObject19.GetComponent<Explosion>().radius *= 0.1F;
-            gameObject19.GetComponent<AddScreensShake>().amount = 0F;
+            GameObject smallBulletHit = UModLoader.UPool.MyPool.AddObject("Small Calliber Bullet hit", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionSamuraiGiant"], true, HideFlags.DontSave);
+            smallBulletHit.GetComponent<Explosion>().force *= 0.15F;
+            smallBulletHit.GetComponent<Explosion>().radius *= 0.1F;
+            smallBulletHit.GetComponent<AddScreensShake>().amount = 0F;
             // Damage is 0.001, not 0, so the explosion still treats it as a damaging hit while
             // dealing almost nothing.
-            gameObject19.GetComponent<Explosion>().damage = 0.001F;
-            foreach (Renderer renderer10 in gameObject19.GetComponentsInChildren<Renderer>(true))
+            smallBulletHit.GetComponent<Explosion>().damage = 0.001F;
+            foreach (Renderer renderer in smallBulletHit.GetComponentsInChildren<Renderer>(true))
             {
-                foreach (Material material9 in renderer10.materials)
+                foreach (Material material in renderer.materials)
                 {
                     // Black makes the impact read as a dark puff rather than a fireball.
-                    material9.color = new Color(0F, 0F, 0F);
+                    material.color = new Color(0F, 0F, 0F);
                 }
             }
-            gameObject19.GetComponent<Explosion>().minMassCap = 1F;
-            gameObject19.GetComponent<Explosion>().transform.localScale *= 0.425F;
+            smallBulletHit.GetComponent<Explosion>().minMassCap = 1F;
+            smallBulletHit.GetComponent<Explosion>().transform.localScale *= 0.425F;
             // Compared with the small hit, this one doubles force, raises minMassCap from 1 to 2
             // and draws larger, 0.625 against 0.425.
-            GameObject gameObject20 = UModLoader.UPool.MyPool.AddObject("Big Calliber Bullet hit", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionSamuraiGiant"], true, HideFlags.DontSave);
-            gameObject20.GetComponent<Explosion>().force *= 0.3F;
-            gameObject20.GetComponent<AddScreensShake>().amount = 0F;
-            gameObject20.GetComponent<Explosion>().radius *= 0.1F;
-            foreach (Renderer renderer11 in gameObject20.GetComponentsInChildren<Renderer>(true))
+            GameObject bigBulletHit = UModLoader.UPool.MyPool.AddObject("Big Calliber Bullet hit", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionSamuraiGiant"], true, HideFlags.DontSave);
+            bigBulletHit.GetComponent<Explosion>().force *= 0.3F;
+            bigBulletHit.GetComponent<AddScreensShake>().amount = 0F;
+            bigBulletHit.GetComponent<Explosion>().radius *= 0.1F;
+            foreach (Renderer renderer in bigBulletHit.GetComponentsInChildren<Renderer>(true))
             {
-                foreach (Material material10 in renderer11.materials)
+                foreach (Material material in renderer.materials)
                 {
-                    material10.color = new Color(0F, 0F, 0F);
+                    material.color = new Color(0F, 0F, 0F);
                 }
             }
-            gameObject20.GetComponent<Explosion>().damage = 0.001F;
-            gameObject20.GetComponent<Explosion>().minMassCap = 2F;
-            gameObject20.GetComponent<Explosion>().transform.localScale *= 0.625F;
+            bigBulletHit.GetComponent<Explosion>().damage = 0.001F;
+            bigBulletHit.GetComponent<Explosion>().minMassCap = 2F;
+            bigBulletHit.GetComponent<Explosion>().transform.localScale *= 0.625F;
             // This variant keeps the base radius and scale but cuts force to 0.35, so it hurts
             // nearby units at 500 damage without throwing them far.
-            GameObject gameObject21 = UModLoader.UPool.MyPool.AddObject("Vehicle final explosion", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
-            gameObject21.GetComponent<Explosion>().force *= 0.35F;
-            gameObject21.GetComponent<Explosion>().radius *= 1F;
-            gameObject21.GetComponent<Explosion>().damage = 500F;
-            gameObject21.GetComponent<ParticleSystem>().playbackSpeed *= 0.5F;
-            gameObject21.GetComponent<AddScreensShake>().amount *= 1F;
-            foreach (Renderer renderer12 in gameObject21.GetComponentsInChildren<Renderer>(true))
+            GameObject vehicleFinalExplosion = UModLoader.UPool.MyPool.AddObject("Vehicle final explosion", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
+            vehicleFinalExplosion.GetComponent<Explosion>().force *= 0.35F;
+            vehicleFinalExplosion.GetComponent<Explosion>().radius *= 1F;
+            vehicleFinalExplosion.GetComponent<Explosion>().damage = 500F;
+            vehicleFinalExplosion.GetComponent<ParticleSystem>().playbackSpeed *= 0.5F;
+            vehicleFinalExplosion.GetComponent<AddScreensShake>().amount *= 1F;
+            foreach (Renderer renderer in vehicleFinalExplosion.GetComponentsInChildren<Renderer>(true))
             {
-                foreach (Material material11 in renderer12.materials)
+                foreach (Material material in renderer.materials)
                 {
-                    material11.color = new Color(255F / 256F, 122F / 256F, 0F);
+                    material.color = new Color(255F / 256F, 122F / 256F, 0F);
                 }
             }
-            gameObject21.GetComponent<RemoveAfterSeconds>().seconds = 5F;
-            gameObject21.GetComponent<RemoveAfterSeconds>().shrink = (false);
-            gameObject21.GetComponent<PlaySoundEffect>().SoundRef = ("Modernization/Explosionsound");
-            gameObject21.GetComponent<Explosion>().transform.localScale *= 1F;
+            vehicleFinalExplosion.GetComponent<RemoveAfterSeconds>().seconds = 5F;
+            vehicleFinalExplosion.GetComponent<RemoveAfterSeconds>().shrink = false;
+            vehicleFinalExplosion.GetComponent<PlaySoundEffect>().SoundRef = "Modernization/Explosionsound";
+            vehicleFinalExplosion.GetComponent<Explosion>().transform.localScale *= 1F;
             // The half radius and half scale with 0.15 force make this a small local blast.
-            GameObject gameObject22 = UModLoader.UPool.MyPool.AddObject("Components explosion", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
-            gameObject22.GetComponent<Explosion>().force *= 0.15F;
-            gameObject22.GetComponent<Explosion>().radius *= 0.5F;
-            gameObject22.GetComponent<Explosion>().damage = 250F;
-            gameObject22.GetComponent<AddScreensShake>().amount *= 0.75F;
-            foreach (Renderer renderer13 in gameObject22.GetComponentsInChildren<Renderer>(true))
+            GameObject componentsExplosion = UModLoader.UPool.MyPool.AddObject("Components explosion", (GameObject)UModLoader.ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true, HideFlags.DontSave);
+            componentsExplosion.GetComponent<Explosion>().force *= 0.15F;
+            componentsExplosion.GetComponent<Explosion>().radius *= 0.5F;
+            componentsExplosion.GetComponent<Explosion>().damage = 250F;
+            componentsExplosion.GetComponent<AddScreensShake>().amount *= 0.75F;
+            foreach (Renderer renderer in componentsExplosion.GetComponentsInChildren<Renderer>(true))
             {
-                foreach (Material material12 in renderer13.materials)
+                foreach (Material material in renderer.materials)
                 {
-                    material12.color = new Color(255F / 256F, 122F / 256F, 0F);
+                    material.color = new Color(255F / 256F, 122F / 256F, 0F);
                 }
             }
-            gameObject22.GetComponent<PlaySoundEffect>().SoundRef = ("Modernization/Explosionsound");
-            gameObject22.GetComponent<Explosion>().transform.localScale *= 0.5F;
+            componentsExplosion.GetComponent<PlaySoundEffect>().SoundRef = "Modernization/Explosionsound";
+            componentsExplosion.GetComponent<Explosion>().transform.localScale *= 0.5F;
             // The rocket is a plain cube primitive carrying a projectile component; unlike the
             // explosions, it is not built from a base game asset.
-            GameObject gameObject23 = GameObject.CreatePrimitive(PrimitiveType.Cube);
-            gameObject23.AddComponent<TFBGames.Projectile>();
+            GameObject rocket = GameObject.CreatePrimitive(PrimitiveType.Cube);
+            rocket.AddComponent<TFBGames.Projectile>();
             // The third argument is false here and true for every explosion, so the rocket is
             // pooled with a different setting from the cloned effects.
-            UModLoader.UPool.MyPool.AddObject("rocket", gameObject23, false, HideFlags.DontSave);
+            UModLoader.UPool.MyPool.AddObject("rocket", rocket, false, HideFlags.DontSave);
         }
     }
 }
