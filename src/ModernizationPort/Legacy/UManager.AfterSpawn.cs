@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 using Landfall.TABS;
 using UModLoader;
 
@@ -49,11 +48,11 @@ namespace ModernizationPort.Legacy
                 // position is read when the unit dies, not where it spawned. Instantiate makes a
                 // fresh copy of the pooled template on every death; the pooled object itself is
                 // never placed. Both effects appear at the same point with identity rotation.
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                     UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Vehicle final explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
                     UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
-                }));
+                });
                 unit.gameObject.GetComponentInChildren<MovementHandler>().cowardMultiplier = 1f;
                 unit.gameObject.GetComponent<Unit>().thickness = 5f;
                 unit.gameObject.GetComponentInChildren<Rigidbody>().useGravity = false;
@@ -74,9 +73,9 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().SetEyesVisable(false);
                 // Only skinned meshes are disabled here. Plain MeshRenderer models under the unit
                 // stay visible, unlike the blocks that loop over every Renderer.
-                foreach (SkinnedMeshRenderer gameObject in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer renderer in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    gameObject.enabled = false;
+                    renderer.enabled = false;
                 }
             }
             //Tank riders
@@ -94,14 +93,14 @@ namespace ModernizationPort.Legacy
 
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().SetEyesVisable(false);
                 unit.gameObject.GetComponentInChildren<Unit>().unitType = Unit.UnitType.Structure;
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                     UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
                     // Multiplying by zero gives a zero vector whatever the scale was. The rider
                     // and every child transform under it shrink to nothing when it dies, so no
                     // part of it stays on screen.
                     unit.transform.localScale *= 0f;
-                }));
+                });
                 // Called after every renderer has been disabled and the eyes hidden. The rider
                 // should show nothing, whatever HideBody changes on top of that.
                 VehicleCompatibility.HideBody(unit);
@@ -140,11 +139,11 @@ namespace ModernizationPort.Legacy
                 }
 
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().SetEyesVisable(false);
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                     UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
                     unit.transform.localScale *= 0f;
-                }));
+                });
                 VehicleCompatibility.HideBody(unit);
                 unit.gameObject.GetComponent<Unit>().data.canFall = false;
                 unit.gameObject.GetComponentInChildren<Rigidbody>().freezeRotation = true;
@@ -170,11 +169,11 @@ namespace ModernizationPort.Legacy
                 }
 
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().SetEyesVisable(false);
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                     UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
                     unit.transform.localScale *= 0f;
-                }));
+                });
                 VehicleCompatibility.HideBody(unit);
                 unit.gameObject.GetComponent<Unit>().data.canFall = false;
                 unit.gameObject.GetComponentInChildren<Rigidbody>().freezeRotation = true;
@@ -208,27 +207,27 @@ namespace ModernizationPort.Legacy
                 unit.GetComponentInChildren<MountPos>().neverLetGo = true;
                 // The tank gets both the final and the components explosion. Riders get only the
                 // components explosion plus the zero scale.
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                      UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Vehicle final explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
                      UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
-                }));
+                });
                 unit.gameObject.GetComponentInChildren<MountPos>().killRiderIfVehicleDies = true;
 
             }
             //Vehicles
             if(UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Vehicle1"))
             {
-                foreach (SkinnedMeshRenderer gameObject in unit.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer renderer in unit.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    gameObject.enabled = false;
+                    renderer.enabled = false;
                 }
 
                 unit.GetComponent<Unit>().data.canFall = false;
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                     UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
-                }));
+                });
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 0f;
                 // Turns off per-spawn body-size randomisation, so every copy of this unit keeps
                 // the prefab's rigidbody sizes.
@@ -242,16 +241,16 @@ namespace ModernizationPort.Legacy
             }
             if(UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Vehicle2"))
             {
-                foreach (SkinnedMeshRenderer gameObject in unit.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer renderer in unit.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    gameObject.enabled = false;
+                    renderer.enabled = false;
                 }
 
                 unit.GetComponent<Unit>().data.canFall = false;
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                     UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
-                }));
+                });
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 0f;
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
                 unit.GetComponentInChildren<Rigidbody>().detectCollisions = true;
@@ -269,11 +268,11 @@ namespace ModernizationPort.Legacy
                     renderer.enabled = false;
                 }
                 unit.gameObject.GetComponentInChildren<Unit>().unitType = Unit.UnitType.Structure;
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                      UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Vehicle final explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
                      UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
-                }));
+                });
             }
             //Bringers
             if(UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Bringer2"))
@@ -283,21 +282,21 @@ namespace ModernizationPort.Legacy
                     renderer.enabled = false;
                 }
                 unit.gameObject.GetComponentInChildren<Unit>().unitType = Unit.UnitType.Structure;
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                     UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
                     unit.transform.localScale *= 0f;
-                }));
+                });
             }
             // Bringer hides nothing at spawn. Only on death does it explode and shrink to zero
             // scale.
             if(UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Bringer"))
             {
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                     UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
                     unit.transform.localScale *= 0f;
-                }));
+                });
             }
             //missilelauncher
             if(UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Missile Launcher"))
@@ -315,11 +314,11 @@ namespace ModernizationPort.Legacy
                 {
                     renderer.enabled = false;
                 }
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                     UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
                     unit.transform.localScale *= 0f;
-                }));
+                });
                 unit.GetComponent<Unit>().data.canFall = false;
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 0f;
                 unit.gameObject.GetComponentInChildren<RigidbodyHolder>().randomizeRigidbodySizes = false;
@@ -335,15 +334,15 @@ namespace ModernizationPort.Legacy
             }
             if(UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Tank rider 2"))
             {
-                foreach (SkinnedMeshRenderer gameObject in unit.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer renderer in unit.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    gameObject.enabled = false;
+                    renderer.enabled = false;
                 }
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                     UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
                     unit.transform.localScale *= 0f;
-                }));
+                });
                 unit.GetComponent<Unit>().data.canFall = false;
                 unit.gameObject.GetComponentInChildren<MountPos>().killVehicleIfRiderDies = true;
                 unit.GetComponentInChildren<MountPos>().neverLetGo = true;
@@ -378,11 +377,11 @@ namespace ModernizationPort.Legacy
                 // rotation, physics does not turn or push it.
                 unit.gameObject.GetComponentInChildren<MountPos>().angularJointStrength *= 100f;
                 unit.gameObject.GetComponentInChildren<MountPos>().jointStrength *= 100f;
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                     UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
                     unit.transform.localScale *= 0f;
-                }));
+                });
                 unit.gameObject.GetComponentInChildren<MountPos>().neverLetGo = true;
                 // With detectCollisions off, the first rigidbody neither collides nor raises
                 // trigger events. It can still be moved through the joint to its mount.
@@ -490,11 +489,11 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponentInChildren<MountPos>().angularJointStrength *= 100f;
                 unit.gameObject.GetComponentInChildren<MountPos>().jointStrength *= 100f;
                 unit.gameObject.GetComponentInChildren<MountPos>().killVehicleIfRiderDies = false;
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                     UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
                     unit.transform.localScale *= 0f;
-                }));
+                });
                 unit.gameObject.GetComponentInChildren<MountPos>().neverLetGo = true;
                 unit.GetComponentInChildren<Rigidbody>().detectCollisions = false;
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 0f;
@@ -608,11 +607,11 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponent<Unit>().data.canFall = false;
                 unit.gameObject.GetComponentInChildren<Rigidbody>().freezeRotation = false;
                 unit.gameObject.GetComponentInChildren<Unit>().unitType = Unit.UnitType.Structure;
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                     UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
                     unit.transform.localScale *= 0f;
-                }));
+                });
                 // Reinforcer23 keeps collisions and Unity gravity on while hidden. It is the only
                 // hidden reinforcer that falls and collides, and it survives when its vehicle's
                 // rider dies.
@@ -660,9 +659,9 @@ namespace ModernizationPort.Legacy
                 PortRuntime.SetFootSound(unit.GetComponentInChildren<UnitSounds>(), "Modernization/planesound");
 
                 unit.gameObject.GetComponent<Unit>().thickness = 5f;
-                foreach (SkinnedMeshRenderer gameObject in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer renderer in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    gameObject.enabled = false;
+                    renderer.enabled = false;
                 }
                 unit.gameObject.GetComponentInChildren<Rigidbody>().useGravity = false;
                 PortRuntime.Ensure<CollisionDamage>(unit.gameObject);
@@ -693,9 +692,9 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponentInChildren<MountPos>().killRiderIfVehicleDies = true;
                 unit.gameObject.GetComponent<Unit>().data.canFall = false;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().SetEyesVisable(false);
-                foreach (SkinnedMeshRenderer gameObject in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer renderer in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    gameObject.enabled = false;
+                    renderer.enabled = false;
                 }
             }
             if(UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("B2 Stealth Bomber"))
@@ -717,9 +716,9 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponentInChildren<MountPos>().killRiderIfVehicleDies = true;
                 unit.gameObject.GetComponent<Unit>().data.canFall = false;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().SetEyesVisable(false);
-                foreach (SkinnedMeshRenderer gameObject in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer renderer in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    gameObject.enabled = false;
+                    renderer.enabled = false;
                 }
             }
             //helicopters
@@ -734,16 +733,16 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponentInChildren<MovementHandler>().cowardMultiplier = 1f;
                 unit.gameObject.GetComponentInChildren<Unit>().neverStopRunning = true;
                 PortRuntime.SetFootSound(unit.GetComponentInChildren<UnitSounds>(), "Modernization/attackhelicopter");
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                      UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Vehicle final explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
                      UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
-                }));
+                });
                 // Thickness 5 is shared by every aircraft block here.
                 unit.gameObject.GetComponent<Unit>().thickness = 5f;
-                foreach (SkinnedMeshRenderer gameObject in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer renderer in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    gameObject.enabled = false;
+                    renderer.enabled = false;
                 }
                 unit.gameObject.GetComponentInChildren<Rigidbody>().useGravity = false;
                 PortRuntime.Ensure<CollisionDamage>(unit.gameObject);
@@ -756,11 +755,11 @@ namespace ModernizationPort.Legacy
             if(UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Transport helicopter"))
             {
                 PortRuntime.Ensure<Landfall.TABS.Unit>(unit.gameObject);
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                      UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Vehicle final explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
                      UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
-                }));
+                });
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 1f;
                 unit.gameObject.GetComponentInChildren<MovementHandler>().lerpSpeed = 0.05f;
                 unit.gameObject.GetComponentInChildren<MovementHandler>().cowardMultiplier = 1f;
@@ -769,9 +768,9 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponentInChildren<Unit>().unitType = Unit.UnitType.Structure;
 
                 unit.gameObject.GetComponent<Unit>().thickness = 5f;
-                foreach (SkinnedMeshRenderer gameObject in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer renderer in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    gameObject.enabled = false;
+                    renderer.enabled = false;
                 }
 
                 unit.gameObject.GetComponentInChildren<Rigidbody>().useGravity = false;
@@ -808,9 +807,9 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponentInChildren<Unit>().unitType = Unit.UnitType.Structure;
                 unit.gameObject.GetComponentInChildren<MountPos>().killRiderIfVehicleDies = true;
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 0f;
-                foreach (SkinnedMeshRenderer gameObject in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer renderer in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    gameObject.enabled = false;
+                    renderer.enabled = false;
                 }
             }
             if(UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Drone"))
@@ -834,9 +833,9 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponentInChildren<MountPos>().killRiderIfVehicleDies = true;
                 unit.gameObject.GetComponent<Unit>().data.canFall = false;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().SetEyesVisable(false);
-                foreach (SkinnedMeshRenderer gameObject in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
+                foreach (SkinnedMeshRenderer renderer in unit.gameObject.GetComponent<Unit>().GetComponentsInChildren<SkinnedMeshRenderer>())
                 {
-                    gameObject.enabled = false;
+                    renderer.enabled = false;
                 }
             }
             //weapons
@@ -886,10 +885,10 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponentInChildren<Unit>().unitType = Unit.UnitType.Sapper;
                 // The flamethrower is the only infantry unit given a death explosion. It does not
                 // shrink to zero scale.
-                unit.data.healthHandler.AddDieAction(new Action(delegate ()
+                unit.data.healthHandler.AddDieAction(delegate ()
                 {
                     UnityEngine.Object.Instantiate<GameObject>(UModLoader.UPool.MyPool.GetObject("Components explosion"), unit.data.mainRig.transform.position, Quaternion.identity);
-                }));
+                });
             }
             if(UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Deagle"))
             {
@@ -954,7 +953,7 @@ namespace ModernizationPort.Legacy
                 // calls below depend on a direct child of the root existing under exactly that
                 // last string afterwards. If none exists, Find returns null and AddComponent
                 // throws.
-                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/Sandbags", 1.275f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "Sandbags");
+                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/Sandbags", 1.275f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), "Sandbags");
                 // Must come after SetStaticMesh, because Find only sees the child once the mesh
                 // call has created it.
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("Sandbags").gameObject.AddComponent<MeshCollider>();
@@ -984,7 +983,7 @@ namespace ModernizationPort.Legacy
 
                 // A 0.02 size and a second vector of (0, 3.55, 0) are specific to this mesh. Other
                 // pieces use 1.275, 1, 0.5 and others, each paired with its own vectors.
-                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/warruin", 0.02f, new Vector3?(new Vector3(-90f, 0f, 0f)), new Vector3?(new Vector3(0f, 3.55f, 0f)), "warruin");
+                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/warruin", 0.02f, new Vector3(-90f, 0f, 0f), new Vector3(0f, 3.55f, 0f), "warruin");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("warruin").gameObject.AddComponent<MeshCollider>();
                 foreach (MeshCollider meshCollider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
@@ -1004,7 +1003,7 @@ namespace ModernizationPort.Legacy
 
                 // "ruins 3" loads the file and child named ruins2, while "ruins 1" loads ruins.
                 // Unit names and mesh names do not line up one to one.
-                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/ruins2", 1f, new Vector3?(new Vector3(-90f, 90f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "ruins2");
+                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/ruins2", 1f, new Vector3(-90f, 90f, 0f), new Vector3(0f, 0f, 0f), "ruins2");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("ruins2").gameObject.AddComponent<MeshCollider>();
                 foreach (MeshCollider meshCollider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
@@ -1022,7 +1021,7 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 0f;
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().SetEyesVisable(false);
 
-                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/crate", 0.5f, new Vector3?(new Vector3(0f, 90f, 0f)), new Vector3?(new Vector3(0f, 0.75f, 0f)), "crate");
+                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/crate", 0.5f, new Vector3(0f, 90f, 0f), new Vector3(0f, 0.75f, 0f), "crate");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("crate").gameObject.AddComponent<MeshCollider>();
                 foreach (MeshCollider meshCollider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
@@ -1041,7 +1040,7 @@ namespace ModernizationPort.Legacy
 
                 // Map1 does not hide its eyes, unlike the other scenery blocks. It is loaded at
                 // size 3, the largest here.
-                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/map1", 3f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0.5f, 0f)), "map1");
+                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/map1", 3f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0.5f, 0f), "map1");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("map1").gameObject.AddComponent<MeshCollider>();
                 foreach (MeshCollider meshCollider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
@@ -1057,7 +1056,7 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponent<Unit>().data.canFall = false;
                 unit.gameObject.GetComponent<Unit>().targetYourFriends = true;
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 0f;
-                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/ruins", 0.01f, new Vector3?(new Vector3(-90f, 90f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "ruins");
+                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/ruins", 0.01f, new Vector3(-90f, 90f, 0f), new Vector3(0f, 0f, 0f), "ruins");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("ruins").gameObject.AddComponent<MeshCollider>();
                 foreach (MeshCollider meshCollider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
@@ -1076,7 +1075,7 @@ namespace ModernizationPort.Legacy
 
                 // A negative second vector component (-1.5) is passed for this tower. Values can
                 // go below zero.
-                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/watchtower1", 2f, new Vector3?(new Vector3(-90f, 0f, 0f)), new Vector3?(new Vector3(0f, -1.5f, 0f)), "watchtower1");
+                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/watchtower1", 2f, new Vector3(-90f, 0f, 0f), new Vector3(0f, -1.5f, 0f), "watchtower1");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("watchtower1").gameObject.AddComponent<MeshCollider>();
                 foreach (MeshCollider meshCollider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
@@ -1093,7 +1092,7 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponent<Unit>().targetYourFriends = true;
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 0f;
 
-                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/Watchtower2", 0.25f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0.2f, 0f)), "Watchtower2");
+                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/Watchtower2", 0.25f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0.2f, 0f), "Watchtower2");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("Watchtower2").gameObject.AddComponent<MeshCollider>();
                 foreach (MeshCollider meshCollider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
@@ -1110,7 +1109,7 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponent<Unit>().targetYourFriends = true;
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 0f;
 
-                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/militarybasewall", 0.3f, new Vector3?(new Vector3(0f, 90f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "militarybasewall");
+                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/militarybasewall", 0.3f, new Vector3(0f, 90f, 0f), new Vector3(0f, 0f, 0f), "militarybasewall");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("militarybasewall").gameObject.AddComponent<MeshCollider>();
                 foreach (MeshCollider meshCollider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
@@ -1130,7 +1129,7 @@ namespace ModernizationPort.Legacy
                 // Shares the mesh file and child name with the front wall. Only the vectors
                 // differ: front passes (0, 90, 0) and (0, 0, 0), side passes (0, 0, 0) and (0, 0,
                 // -0.85).
-                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/militarybasewall", 0.3f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, -0.85f)), "militarybasewall");
+                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/militarybasewall", 0.3f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, -0.85f), "militarybasewall");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("militarybasewall").gameObject.AddComponent<MeshCollider>();
                 foreach (MeshCollider meshCollider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
@@ -1147,7 +1146,7 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponent<Unit>().targetYourFriends = true;
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 0f;
 
-                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/concretebarricade", 1.15f, new Vector3?(new Vector3(0f, 90f, 0f)), new Vector3?(new Vector3(0f, 0.75f, 0f)), "concretebarricade");
+                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/concretebarricade", 1.15f, new Vector3(0f, 90f, 0f), new Vector3(0f, 0.75f, 0f), "concretebarricade");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("concretebarricade").gameObject.AddComponent<MeshCollider>();
                 foreach (MeshCollider meshCollider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
@@ -1166,7 +1165,7 @@ namespace ModernizationPort.Legacy
 
                 // Same mesh and size as the front barricade. Side uses (0, 0, 0) and (0, 0.75,
                 // -0.35) in place of front's (0, 90, 0) and (0, 0.75, 0).
-                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/concretebarricade", 1.15f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0.75f, -0.35f)), "concretebarricade");
+                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/concretebarricade", 1.15f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0.75f, -0.35f), "concretebarricade");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("concretebarricade").gameObject.AddComponent<MeshCollider>();
                 foreach (MeshCollider meshCollider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
@@ -1185,7 +1184,7 @@ namespace ModernizationPort.Legacy
 
                 // Loaded at size 0.01 like "ruins 1", with the same (0, 0, -0.35) second vector as
                 // the side barricade.
-                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/hescobarrier", 0.01f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, -0.35f)), "hescobarrier");
+                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/hescobarrier", 0.01f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, -0.35f), "hescobarrier");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("hescobarrier").gameObject.AddComponent<MeshCollider>();
                 foreach (MeshCollider meshCollider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
@@ -1204,7 +1203,7 @@ namespace ModernizationPort.Legacy
 
                 // The spiked barrier uses size 0.05 and (-90, 0, 0) as its first vector. The
                 // collider, layer 9 and carving follow the usual scenery order.
-                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/barrierwithspikes", 0.05f, new Vector3?(new Vector3(-90f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "barrierwithspikes");
+                PinaCollada.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, this.directory + "/barrierwithspikes", 0.05f, new Vector3(-90f, 0f, 0f), new Vector3(0f, 0f, 0f), "barrierwithspikes");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("barrierwithspikes").gameObject.AddComponent<MeshCollider>();
                 foreach (MeshCollider meshCollider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {

@@ -25,8 +25,8 @@ public partial class UManager
             // key makes the dictionary indexer throw, and then nothing after this line runs for
             // this unit. Renaming a rider blueprint means changing every key that points to it.
             LegacyBlueprint.For(unit).Riders = new UnitBlueprint[2] {(UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"][ "Tank rider 1"], (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"][ "Tank rider 2"]};
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             // LegacyTemplates.Base(4) swaps the whole body template, so any setting that depends
             // on the old base must be applied after this line.
             unit.UnitBase = LegacyTemplates.Base(4);
@@ -40,14 +40,14 @@ public partial class UManager
             unit.sizeMultiplier = 1.55f;
             // forceCost is unsigned. The literal is cast to uint, and values must stay within 0 to
             // 4294967295.
-            unit.forceCost = (uint)3000;
+            unit.forceCost = 3000;
             // Icons are loaded from directory plus a file stem. FilterMode.Point samples the
             // sprite without smoothing, so pixel art stays sharp when scaled.
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/tank", null, FilterMode.Point);}
         if (unit.Entity.Name == "Pac3") {
             unit.balanceMultiplier = 10000f;
             LegacyBlueprint.For(unit).Riders = new UnitBlueprint[2] {(UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"][ "Bringer2"], (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"][ "Vehicle1"]};
-            unit.forceCost = (uint)15000;
+            unit.forceCost = 15000;
             unit.UnitBase = LegacyTemplates.Base(12);
             unit.sizeMultiplier = 3f;
             // This unit counts toward the win condition, while the two riders it carries do not
@@ -60,18 +60,18 @@ public partial class UManager
             unit.health = 200f;
             unit.m_props = new GameObject[7] {(GameObject)ULoader.VDic["clothes"]["Ancient_Helmet004"], (GameObject)ULoader.VDic["clothes"]["Ancient_Shirt002"], (GameObject)ULoader.VDic["clothes"]["Ancient_ChestArmor003"], (GameObject)ULoader.VDic["clothes"]["Medieval_Pants002"], (GameObject)ULoader.VDic["clothes"]["NinjaShoes001"], (GameObject)ULoader.VDic["clothes"]["Halloween_Archer_Glove002"], (GameObject)ULoader.VDic["clothes"]["Halloween_Archer_Wrist"]};
             unit.objectsToSpawnAsChildren = new GameObject[1];
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.balanceMultiplier = 5000f;
             unit.maxSizeRandom = 1f;
             unit.minSizeRandom = 1f;
             unit.holdinigWithTwoHands = true;
-            unit.forceCost = (uint)50;
+            unit.forceCost = 50;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/Lieutenant", null, FilterMode.Point);}
         if (unit.Entity.Name == "Missile Launcher") {
             unit.balanceMultiplier = 10000f;
             LegacyBlueprint.For(unit).Riders = new UnitBlueprint[2] {(UnitBlueprint)ULoader.MDic[ UFunctions.AssemName()]["blueprints"][ "Bringer"], (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"][ "Vehicle2"]};
-            unit.forceCost = (uint)5000;
+            unit.forceCost = 5000;
             unit.UnitBase = LegacyTemplates.Base(12);
             unit.sizeMultiplier = 3f;
             unit.excludeFromWinCondition = false;
@@ -81,32 +81,32 @@ public partial class UManager
             unit.health = 200f;
             unit.m_props = new GameObject[7] {(GameObject)ULoader.VDic["clothes"]["Ancient_Helmet004"], (GameObject)ULoader.VDic["clothes"]["Ancient_Shirt002"], (GameObject)ULoader.VDic["clothes"]["Ancient_ChestArmor003"], (GameObject)ULoader.VDic["clothes"]["Medieval_Pants002"], (GameObject)ULoader.VDic["clothes"]["NinjaShoes001"], (GameObject)ULoader.VDic["clothes"]["Halloween_Archer_Glove002"], (GameObject)ULoader.VDic["clothes"]["Halloween_Archer_Wrist"]};
             unit.objectsToSpawnAsChildren = new GameObject[1];
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.balanceMultiplier = 5000f;
             unit.maxSizeRandom = 1f;
             unit.minSizeRandom = 1f;
             unit.holdinigWithTwoHands = true;
-            unit.forceCost = (uint)50;
+            unit.forceCost = 50;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/Lieutenant", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Bringer2")) {
             unit.health = 200f;
             unit.m_props = new GameObject[7] {(GameObject)ULoader.VDic["clothes"]["Ancient_Helmet004"], (GameObject)ULoader.VDic["clothes"]["Ancient_Shirt002"], (GameObject)ULoader.VDic["clothes"]["Ancient_ChestArmor003"], (GameObject)ULoader.VDic["clothes"]["Medieval_Pants002"], (GameObject)ULoader.VDic["clothes"]["NinjaShoes001"], (GameObject)ULoader.VDic["clothes"]["Halloween_Archer_Glove002"], (GameObject)ULoader.VDic["clothes"]["Halloween_Archer_Wrist"]};
             unit.objectsToSpawnAsChildren = new GameObject[1];
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.balanceMultiplier = 5000f;
             unit.maxSizeRandom = 1f;
             unit.minSizeRandom = 1f;
             unit.holdinigWithTwoHands = true;
-            unit.forceCost = (uint)50;
+            unit.forceCost = 50;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/Lieutenant", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Vehicle1")) {
             unit.health = 2550f;
             unit.m_props = new GameObject[1] {(GameObject)ULoader.VDic["clothes"]["Ancient_Belt001"]};
             unit.objectsToSpawnAsChildren = new GameObject[1];
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             // Riders of the vehicle blocks are excluded from the win condition, so a battle does
             // not wait on them once their carrier is gone.
             unit.excludeFromWinCondition = true;
@@ -116,21 +116,21 @@ public partial class UManager
             unit.maxSizeRandom = 1f;
             unit.minSizeRandom = 1f;
             unit.holdinigWithTwoHands = true;
-            unit.forceCost = (uint)50;
+            unit.forceCost = 50;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/Lieutenant", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Vehicle2")) {
             unit.health = 2550f;
             unit.m_props = new GameObject[1] {(GameObject)ULoader.VDic["clothes"]["Ancient_Belt001"]};
             unit.objectsToSpawnAsChildren = new GameObject[1];
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.excludeFromWinCondition = true;
             unit.balanceMultiplier = 5000f;
             unit.movementSpeedMuiltiplier = 0.0f;
             unit.maxSizeRandom = 1f;
             unit.minSizeRandom = 1f;
             unit.holdinigWithTwoHands = true;
-            unit.forceCost = (uint)50;
+            unit.forceCost = 50;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/Lieutenant", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Tank rider 1")) {
             unit.sizeMultiplier = 1f;
@@ -148,11 +148,11 @@ public partial class UManager
             // List<GameObject>().ToArray(), which has length 0.
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = 10000f;
-            unit.forceCost = (uint)1250;
+            unit.forceCost = 1250;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/p90", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Tank rider 10")) {
             unit.sizeMultiplier = 1f;
@@ -170,10 +170,10 @@ public partial class UManager
             unit.massMultiplier = 0.0f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = 6500f;
-            unit.forceCost = (uint)1250;
+            unit.forceCost = 1250;
             unit.stepMultiplier = 1f;
             unit.balanceMultiplier = 10000f;
-            unit.LeftWeapon = (GameObject)null;
+            unit.LeftWeapon = null;
             // RightWeapon holds a prefab looked up by name in the "weapons" table. A missing name
             // throws and stops the rest of this block.
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Thrown_Spear"];
@@ -188,11 +188,11 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = 5500f;
-            unit.forceCost = (uint)1250;
+            unit.forceCost = 1250;
             unit.balanceMultiplier = 1000f;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 0.0f;
-            unit.LeftWeapon = (GameObject)null;
+            unit.LeftWeapon = null;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/p90", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Tank rider 2")) {
@@ -205,11 +205,11 @@ public partial class UManager
             unit.m_props = new GameObject[1] {(GameObject)ULoader.VDic["clothes"]["Ancient_Belt001"]};
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.health = 12000f;
-            unit.forceCost = (uint)1250;
+            unit.forceCost = 1250;
             unit.stepMultiplier = 1f;
             LegacyBlueprint.For(unit).VocalRef = "Modernization/tankengine";
             unit.massMultiplier = 1f;
-            unit.LeftWeapon = (GameObject)null;
+            unit.LeftWeapon = null;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/p90", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Tank rider 3")) {
@@ -222,11 +222,11 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = 4500f;
-            unit.forceCost = (uint)1250;
+            unit.forceCost = 1250;
             unit.balanceMultiplier = 1000f;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 0.0f;
-            unit.LeftWeapon = (GameObject)null;
+            unit.LeftWeapon = null;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/p90", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90")) {
@@ -241,7 +241,7 @@ public partial class UManager
             // together.
             unit.objectsToSpawnAsChildren = new GameObject[3] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"]};
             unit.health = 150f;
-            unit.forceCost = (uint)600;
+            unit.forceCost = 600;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -257,7 +257,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[3] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"]};
             unit.health = 150f;
-            unit.forceCost = (uint)600;
+            unit.forceCost = 600;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -266,7 +266,7 @@ public partial class UManager
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["PriestStaff"];
             unit.LeftWeapon = (GameObject)ULoader.VDic["weapons"]["PriestStaff"];
             unit.balanceMultiplier = 10f;
-            unit.forceCost = (uint)500;
+            unit.forceCost = 500;
             // The targeting component is taken from template blueprint 17, so this medic picks
             // targets the way that template does, not the way its own base does.
             unit.TargetingComponent = LegacyTemplates.Blueprint(17).TargetingComponent;
@@ -281,7 +281,7 @@ public partial class UManager
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["PriestStaff"];
             unit.LeftWeapon = (GameObject)ULoader.VDic["weapons"]["PriestStaff"];
             unit.balanceMultiplier = 10f;
-            unit.forceCost = (uint)500;
+            unit.forceCost = 500;
             unit.TargetingComponent = LegacyTemplates.Blueprint(17).TargetingComponent;
             unit.holdinigWithTwoHands = false;
             unit.objectsToSpawnAsChildren = new List<GameObject>().ToArray();
@@ -297,7 +297,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.35f;
             unit.objectsToSpawnAsChildren = new GameObject[4] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"], (GameObject)ULoader.VDic["moves"]["Chukonu_Walk"]};
             unit.health = 150f;
-            unit.forceCost = (uint)1500;
+            unit.forceCost = 1500;
             unit.stepMultiplier = 1.15f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Thrower_WheelBarrowApple"];
@@ -311,7 +311,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.35f;
             unit.objectsToSpawnAsChildren = new GameObject[2] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"]};
             unit.health = 150f;
-            unit.forceCost = (uint)1700;
+            unit.forceCost = 1700;
             unit.stepMultiplier = 1.15f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -325,7 +325,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.35f;
             unit.objectsToSpawnAsChildren = new GameObject[2] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"]};
             unit.health = 150f;
-            unit.forceCost = (uint)5000;
+            unit.forceCost = 5000;
             unit.stepMultiplier = 1.15f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -339,7 +339,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.35f;
             unit.objectsToSpawnAsChildren = new GameObject[2] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"]};
             unit.health = 150f;
-            unit.forceCost = (uint)3500;
+            unit.forceCost = 3500;
             unit.stepMultiplier = 1.15f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Chukonu"];
@@ -354,13 +354,13 @@ public partial class UManager
             unit.balanceMultiplier = 10000f;
             unit.holdinigWithTwoHands = false;
             unit.movementSpeedMuiltiplier = 1f;
-            unit.forceCost = (uint)10000;
+            unit.forceCost = 10000;
             unit.m_props = new GameObject[7] {(GameObject)ULoader.VDic["clothes"]["Ancient_Helmet004"], (GameObject)ULoader.VDic["clothes"]["Ancient_Shirt002"], (GameObject)ULoader.VDic["clothes"]["Ancient_ChestArmor003"], (GameObject)ULoader.VDic["clothes"]["Medieval_Pants002"], (GameObject)ULoader.VDic["clothes"]["NinjaShoes001"], (GameObject)ULoader.VDic["clothes"]["Halloween_Archer_Glove002"], (GameObject)ULoader.VDic["clothes"]["Halloween_Archer_Wrist"]};
             unit.health = 150f;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/artillery", null, FilterMode.Point);}
         if (unit.Entity.Name == "Artillery") {
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Chukonu"];
-            unit.LeftWeapon = (GameObject)null;
+            unit.LeftWeapon = null;
             unit.ArmLimitMultiplier = 1f;
             unit.massMultiplier = 0.0f;
             unit.excludeFromWinCondition = true;
@@ -368,16 +368,16 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 0.0f;
             unit.balanceMultiplier = 10000f;
             unit.holdinigWithTwoHands = false;
-            unit.forceCost = (uint)2350;
+            unit.forceCost = 2350;
             unit.objectsToSpawnAsChildren = new List<GameObject>().ToArray();
             unit.m_props = new GameObject[1];
             unit.health = 250f;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/artillery", null, FilterMode.Point);}
         if (unit.Entity.Name == "Lieutenant") {
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
-            unit.LeftWeapon = (GameObject)null;
+            unit.LeftWeapon = null;
             unit.balanceMultiplier = 1000f;
-            unit.forceCost = (uint)7000;
+            unit.forceCost = 7000;
             LegacyBlueprint.For(unit).Riders = new UnitBlueprint[1] {(UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"][ "Reinforcer21"]};
             unit.holdinigWithTwoHands = true;
             unit.objectsToSpawnAsChildren = new List<GameObject>().ToArray();
@@ -386,9 +386,9 @@ public partial class UManager
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/Lieutenant", null, FilterMode.Point);}
         if (unit.Entity.Name == "Reinforcer21") {
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Thrown_Spear"];
-            unit.LeftWeapon = (GameObject)null;
+            unit.LeftWeapon = null;
             unit.balanceMultiplier = 10f;
-            unit.forceCost = (uint)3750;
+            unit.forceCost = 3750;
             unit.massMultiplier = 0.0f;
             unit.excludeFromWinCondition = true;
             unit.holdinigWithTwoHands = false;
@@ -396,8 +396,8 @@ public partial class UManager
             unit.health = 350f;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/Lieutenant", null, FilterMode.Point);}
         if (unit.Entity.Name == "Transport plane") {
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             // An animation multiplier of 0.01 slows the body animation to one hundredth, and every
             // aircraft block uses the same value.
             unit.animationMultiplier = 0.01f;
@@ -416,13 +416,13 @@ public partial class UManager
             // copies.
             unit.objectsToSpawnAsChildren = new GameObject[2] {(GameObject)ULoader.VDic["moves"]["Wings"], (GameObject)ULoader.VDic["moves"]["Wings"]};
                 unit.movementSpeedMuiltiplier = 2.25f;
-            unit.forceCost = (uint)15000;
+            unit.forceCost = 15000;
             LegacyBlueprint.For(unit).VocalRef = "Modernization/planesound";
             unit.health = 5000f;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/transport", null, FilterMode.Point);}
         if (unit.Entity.Name == "Transport helicopter") {
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Sword"];
-            unit.LeftWeapon = (GameObject)null;
+            unit.LeftWeapon = null;
             unit.animationMultiplier = 0.01f;
             unit.balanceMultiplier = -1000f;
             unit.massMultiplier = 1f;
@@ -435,15 +435,15 @@ public partial class UManager
             unit.m_props = new GameObject[1] {(GameObject)ULoader.VDic["clothes"]["Ancient_Belt004"]};
             unit.objectsToSpawnAsChildren = new GameObject[1] {(GameObject)ULoader.VDic["moves"]["Wings"]};
             unit.movementSpeedMuiltiplier = 2.25f;
-            unit.forceCost = (uint)15000;
+            unit.forceCost = 15000;
             LegacyBlueprint.For(unit).VocalRef = "Modernization/attackhelicopter";
             unit.health = 1500f;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/attackhelicopter", null, FilterMode.Point);}
         if (unit.Entity.Name == "Reinforcer23") {
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Chukonu"];
-            unit.LeftWeapon = (GameObject)null;
+            unit.LeftWeapon = null;
             unit.balanceMultiplier = 10f;
-            unit.forceCost = (uint)3750;
+            unit.forceCost = 3750;
             unit.massMultiplier = 0.0f;
             unit.excludeFromWinCondition = true;
             unit.holdinigWithTwoHands = true;
@@ -452,8 +452,8 @@ public partial class UManager
             unit.health = 1250f;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/Lieutenant", null, FilterMode.Point);}
         if (unit.Entity.Name == "F16") {
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             // Turning data and the turn-speed curve are copied from template blueprint 81. Every
             // aircraft below reads the same template, so changing that index changes how all of
             // them turn.
@@ -475,13 +475,13 @@ public partial class UManager
                 // Together with a turn speed of 100, this is one of the fastest movement
                 // multipliers set here. The SR-71 block uses 50.25 and the B2 uses 20.25.
                 unit.movementSpeedMuiltiplier = 25.25f;
-            unit.forceCost = (uint)20000;
+            unit.forceCost = 20000;
             LegacyBlueprint.For(unit).VocalRef = "Modernization/planesoundfast";
             unit.health = 10500f;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/jetplane", null, FilterMode.Point);}
         if (unit.Entity.Name == "SR-71 Blackbird") {
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.turningData = LegacyTemplates.Blueprint(81).turningData;
             unit.excludeFromWinCondition = true;
             unit.turnSpeedCurve = LegacyTemplates.Blueprint(81).turnSpeedCurve;
@@ -499,7 +499,7 @@ public partial class UManager
             // addition to flight.
             unit.objectsToSpawnAsChildren = new GameObject[2] {(GameObject)ULoader.VDic["moves"]["Wings"], (GameObject)ULoader.VDic["moves"]["MinotaurCharge"]};
             unit.movementSpeedMuiltiplier = 50.25f;
-            unit.forceCost = (uint)20000;
+            unit.forceCost = 20000;
             LegacyBlueprint.For(unit).VocalRef = "Modernization/planesoundfast";
             unit.health = 5500f;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/jetplane", null, FilterMode.Point);}
@@ -518,15 +518,15 @@ public partial class UManager
             // without rounding. It is finite, unlike the scenery pieces, so enough damage can
             // still remove this rider.
             unit.health = 1000000000f;
-            unit.forceCost = (uint)1250;
+            unit.forceCost = 1250;
             unit.stepMultiplier = 1f;
             unit.balanceMultiplier = 10000f;
-            unit.LeftWeapon = (GameObject)null;
+            unit.LeftWeapon = null;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Chukonu"];
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/p90", null, FilterMode.Point);}
         if (unit.Entity.Name == "B2 Stealth Bomber") {
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.turningData = LegacyTemplates.Blueprint(81).turningData;
             unit.turnSpeedCurve = LegacyTemplates.Blueprint(81).turnSpeedCurve;
             unit.turnSpeed = 100f;
@@ -541,7 +541,7 @@ public partial class UManager
             unit.m_props = new GameObject[1] {(GameObject)ULoader.VDic["clothes"]["Ancient_Belt004"]};
             unit.objectsToSpawnAsChildren = new GameObject[2] {(GameObject)ULoader.VDic["moves"]["Wings"], (GameObject)ULoader.VDic["moves"]["MinotaurCharge"]};
                 unit.movementSpeedMuiltiplier = 20.25f;
-            unit.forceCost = (uint)20000;
+            unit.forceCost = 20000;
             LegacyBlueprint.For(unit).VocalRef = "Modernization/planesoundfast";
             unit.health = 10500f;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/stealth-bomber", null, FilterMode.Point);}
@@ -559,10 +559,10 @@ public partial class UManager
             unit.massMultiplier = 0.0f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = 1000000000f;
-            unit.forceCost = (uint)1250;
+            unit.forceCost = 1250;
             unit.stepMultiplier = 1f;
             unit.balanceMultiplier = 10000f;
-            unit.LeftWeapon = (GameObject)null;
+            unit.LeftWeapon = null;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Chukonu"];
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/p90", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Tank rider 7")) {
@@ -576,10 +576,10 @@ public partial class UManager
             unit.massMultiplier = 0.0f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = 1000000000f;
-            unit.forceCost = (uint)1250;
+            unit.forceCost = 1250;
             unit.stepMultiplier = 1f;
             unit.balanceMultiplier = 10000f;
-            unit.LeftWeapon = (GameObject)null;
+            unit.LeftWeapon = null;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Chukonu"];
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/p90", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Tank rider 4")) {
@@ -594,15 +594,15 @@ public partial class UManager
             unit.massMultiplier = 0.0f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = 7500f;
-            unit.forceCost = (uint)1250;
+            unit.forceCost = 1250;
             unit.stepMultiplier = 1f;
             unit.balanceMultiplier = 10000f;
-            unit.LeftWeapon = (GameObject)null;
+            unit.LeftWeapon = null;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Chukonu"];
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/p90", null, FilterMode.Point);}
         if (unit.Entity.Name == "Attack helicopter") {
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.animationMultiplier = 0.01f;
             unit.balanceMultiplier = 1000000f;
             unit.massMultiplier = 1f;
@@ -617,7 +617,7 @@ public partial class UManager
             unit.m_props = new GameObject[1] {(GameObject)ULoader.VDic["clothes"]["Ancient_Belt004"]};
             unit.objectsToSpawnAsChildren = new GameObject[1] {(GameObject)ULoader.VDic["moves"]["Wings"]};
             unit.movementSpeedMuiltiplier = 6.25f;
-            unit.forceCost = (uint)10000;
+            unit.forceCost = 10000;
             LegacyBlueprint.For(unit).VocalRef = "Modernization/attackhelicopter";
             unit.health = 3500f;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/attackhelicopter", null, FilterMode.Point);}
@@ -635,17 +635,17 @@ public partial class UManager
             unit.massMultiplier = 0.0f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = 5500f;
-            unit.forceCost = (uint)1250;
+            unit.forceCost = 1250;
             unit.stepMultiplier = 1f;
             unit.balanceMultiplier = 10000f;
-            unit.LeftWeapon = (GameObject)null;
+            unit.LeftWeapon = null;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Chukonu"];
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/p90", null, FilterMode.Point);}
         if (unit.Entity.Name == "Reinforcer20") {
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Thrown_Spear"];
-            unit.LeftWeapon = (GameObject)null;
+            unit.LeftWeapon = null;
             unit.balanceMultiplier = 10f;
-            unit.forceCost = (uint)3750;
+            unit.forceCost = 3750;
             unit.massMultiplier = 0.0f;
             unit.excludeFromWinCondition = true;
             unit.holdinigWithTwoHands = false;
@@ -653,8 +653,8 @@ public partial class UManager
             unit.health = 350f;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/Lieutenant", null, FilterMode.Point);}
         if (unit.Entity.Name == "Drone") {
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.turningData = LegacyTemplates.Blueprint(81).turningData;
             unit.turnSpeedCurve = LegacyTemplates.Blueprint(81).turnSpeedCurve;
             unit.turnSpeed = 100f;
@@ -666,7 +666,7 @@ public partial class UManager
             unit.excludeFromWinCondition = true;
             unit.turnSpeed = 100f;
             unit.movementSpeedMuiltiplier = 5f;
-            unit.forceCost = (uint)2350;
+            unit.forceCost = 2350;
             unit.objectsToSpawnAsChildren = new GameObject[1] {(GameObject)ULoader.VDic["moves"]["Wings"]};
             unit.m_props = new GameObject[1] {(GameObject)ULoader.VDic["clothes"]["Ancient_Belt004"]};
             unit.health = 5500f;
@@ -682,10 +682,10 @@ public partial class UManager
             unit.massMultiplier = 0.0f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = 1000000000f;
-            unit.forceCost = (uint)1250;
+            unit.forceCost = 1250;
             unit.stepMultiplier = 1f;
             unit.balanceMultiplier = 10000f;
-            unit.LeftWeapon = (GameObject)null;
+            unit.LeftWeapon = null;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Chukonu"];
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/artillery", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi")) {
@@ -697,7 +697,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.15f;
             unit.objectsToSpawnAsChildren = new GameObject[3] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"]};
             unit.health = 150f;
-            unit.forceCost = (uint)600;
+            unit.forceCost = 600;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -712,7 +712,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[4] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"], (GameObject)ULoader.VDic["moves"]["BlockShogun"]};
             unit.health = 200f;
-            unit.forceCost = (uint)1000;
+            unit.forceCost = 1000;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -727,7 +727,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1f;
             unit.objectsToSpawnAsChildren = new GameObject[4] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Hip"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["SwordArtParry"]};
             unit.health = 250f;
-            unit.forceCost = (uint)200;
+            unit.forceCost = 200;
             unit.stepMultiplier = 1.5f;
             unit.massMultiplier = 2f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["BrawlerAxe"];
@@ -742,7 +742,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[3] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"]};
             unit.health = 150f;
-            unit.forceCost = (uint)700;
+            unit.forceCost = 700;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -756,7 +756,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[3] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"]};
             unit.health = 150f;
-            unit.forceCost = (uint)700;
+            unit.forceCost = 700;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -770,7 +770,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[2] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"]};
             unit.health = 150f;
-            unit.forceCost = (uint)1000;
+            unit.forceCost = 1000;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 2f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -784,7 +784,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[2] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"]};
             unit.health = 150f;
-            unit.forceCost = (uint)1000;
+            unit.forceCost = 1000;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 2f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -798,7 +798,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[3] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"]};
             unit.health = 150f;
-            unit.forceCost = (uint)750;
+            unit.forceCost = 750;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -812,7 +812,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[3] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"]};
             unit.health = 150f;
-            unit.forceCost = (uint)750;
+            unit.forceCost = 750;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -826,7 +826,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.3f;
             unit.objectsToSpawnAsChildren = new GameObject[3] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"]};
             unit.health = 150f;
-            unit.forceCost = (uint)700;
+            unit.forceCost = 700;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1.1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -840,7 +840,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.3f;
             unit.objectsToSpawnAsChildren = new GameObject[3] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"]};
             unit.health = 150f;
-            unit.forceCost = (uint)700;
+            unit.forceCost = 700;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1.1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -854,7 +854,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[3] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"]};
             unit.health = 150f;
-            unit.forceCost = (uint)500;
+            unit.forceCost = 500;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -871,7 +871,7 @@ public partial class UManager
             // not compile.
             unit.objectsToSpawnAsChildren = new GameObject[13] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_ArmLeft"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_ArmRight"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_ElbowLeft"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_ElbowRight"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Hip"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_KneeLeft"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_KneeRight"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_LegLeft"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_LegRight"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["FireBreath"], (GameObject)ULoader.VDic["moves"]["FireBreath_Wheelbarrow"]};
             unit.health = 1250f;
-            unit.forceCost = (uint)1500;
+            unit.forceCost = 1500;
             unit.stepMultiplier = 1.5f;
             // A heavy mass multiplier and a larger step multiplier, paired with 1250 health, make
             // this a tougher, heavier soldier than the 150-health riflemen.
@@ -887,7 +887,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[3] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"]};
             unit.health = 150f;
-            unit.forceCost = (uint)600;
+            unit.forceCost = 600;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -901,7 +901,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[3] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"]};
             unit.health = 150f;
-            unit.forceCost = (uint)600;
+            unit.forceCost = 600;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -915,7 +915,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[2] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"]};
             unit.health = 150f;
-            unit.forceCost = (uint)1000;
+            unit.forceCost = 1000;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -929,7 +929,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[3] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"]};
             unit.health = 150f;
-            unit.forceCost = (uint)850;
+            unit.forceCost = 850;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 2f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -943,7 +943,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[3] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"]};
             unit.health = 150f;
-            unit.forceCost = (uint)850;
+            unit.forceCost = 850;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 2f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -957,7 +957,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[3] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"]};
             unit.health = 150f;
-            unit.forceCost = (uint)850;
+            unit.forceCost = 850;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -971,7 +971,7 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[3] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"], (GameObject)ULoader.VDic["moves"]["Fencer_Dodge"]};
             unit.health = 150f;
-            unit.forceCost = (uint)850;
+            unit.forceCost = 850;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["Musket"];
@@ -987,7 +987,7 @@ public partial class UManager
             // array length is 11.
             unit.objectsToSpawnAsChildren = new GameObject[11] {(GameObject)ULoader.VDic["moves"]["BarrelArmor_ArmLeft"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_ArmRight"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_ElbowLeft"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_ElbowRight"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Head"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Hip"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_KneeLeft"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_KneeRight"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_LegLeft"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_LegRight"], (GameObject)ULoader.VDic["moves"]["BarrelArmor_Torso"]};
             unit.health = 1050f;
-            unit.forceCost = (uint)2500;
+            unit.forceCost = 2500;
             unit.stepMultiplier = 1.5f;
             unit.massMultiplier = 5.5f;
             unit.RightWeapon = (GameObject)ULoader.VDic["weapons"]["FanSpear"];
@@ -1010,11 +1010,11 @@ public partial class UManager
             unit.health = float.PositiveInfinity;
             // A cost of 1 makes the pieces almost free to place. The field is a uint, so the value
             // cannot be negative.
-            unit.forceCost = (uint)1;
+            unit.forceCost = 1;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             // All scenery blocks share the sandbags icon.
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/sandbags", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Sandbags")) {
@@ -1027,11 +1027,11 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = float.PositiveInfinity;
-            unit.forceCost = (uint)1;
+            unit.forceCost = 1;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/sandbags", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("ruins 1")) {
             unit.sizeMultiplier = 1f;
@@ -1043,11 +1043,11 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = float.PositiveInfinity;
-            unit.forceCost = (uint)1;
+            unit.forceCost = 1;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/sandbags", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("ruins 2")) {
             unit.sizeMultiplier = 1f;
@@ -1059,11 +1059,11 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = float.PositiveInfinity;
-            unit.forceCost = (uint)1;
+            unit.forceCost = 1;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/sandbags", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("ruins 3")) {
             unit.sizeMultiplier = 1f;
@@ -1075,11 +1075,11 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = float.PositiveInfinity;
-            unit.forceCost = (uint)1;
+            unit.forceCost = 1;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/sandbags", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Crate")) {
             unit.sizeMultiplier = 1f;
@@ -1091,11 +1091,11 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = float.PositiveInfinity;
-            unit.forceCost = (uint)1;
+            unit.forceCost = 1;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/sandbags", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Watchtower 1")) {
             unit.sizeMultiplier = 1f;
@@ -1107,11 +1107,11 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = float.PositiveInfinity;
-            unit.forceCost = (uint)1;
+            unit.forceCost = 1;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/sandbags", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Watchtower 2")) {
             unit.sizeMultiplier = 1f;
@@ -1123,11 +1123,11 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = float.PositiveInfinity;
-            unit.forceCost = (uint)1;
+            unit.forceCost = 1;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/sandbags", null, FilterMode.Point);}
         // The wall and barricade variants (front and side) are configured identically. Only the
         // blueprint they match differs.
@@ -1141,11 +1141,11 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = float.PositiveInfinity;
-            unit.forceCost = (uint)1;
+            unit.forceCost = 1;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/sandbags", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Military base wall(side)")) {
             unit.sizeMultiplier = 1f;
@@ -1157,11 +1157,11 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = float.PositiveInfinity;
-            unit.forceCost = (uint)1;
+            unit.forceCost = 1;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/sandbags", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Concrete barricade(front)")) {
             unit.sizeMultiplier = 1f;
@@ -1173,11 +1173,11 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = float.PositiveInfinity;
-            unit.forceCost = (uint)1;
+            unit.forceCost = 1;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/sandbags", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Concrete barricade(side)")) {
             unit.sizeMultiplier = 1f;
@@ -1189,11 +1189,11 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = float.PositiveInfinity;
-            unit.forceCost = (uint)1;
+            unit.forceCost = 1;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/sandbags", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("hesco barrier")) {
             unit.sizeMultiplier = 1f;
@@ -1205,11 +1205,11 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = float.PositiveInfinity;
-            unit.forceCost = (uint)1;
+            unit.forceCost = 1;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/sandbags", null, FilterMode.Point);}
         if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("barrier w/ spikes")) {
             unit.sizeMultiplier = 1f;
@@ -1221,11 +1221,11 @@ public partial class UManager
             unit.movementSpeedMuiltiplier = 1.25f;
             unit.objectsToSpawnAsChildren = new GameObject[1];
             unit.health = float.PositiveInfinity;
-            unit.forceCost = (uint)1;
+            unit.forceCost = 1;
             unit.stepMultiplier = 1f;
             unit.massMultiplier = 1f;
-            unit.RightWeapon = (GameObject)null;
-            unit.LeftWeapon = (GameObject)null;
+            unit.RightWeapon = null;
+            unit.LeftWeapon = null;
             unit.Entity.SpriteIcon = PinaCollada.GetSprite(directory + "/sandbags", null, FilterMode.Point);}
         }
 }

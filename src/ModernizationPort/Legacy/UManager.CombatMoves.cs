@@ -13,7 +13,7 @@ namespace ModernizationPort.Legacy
         /// </summary>
         public void EditCombatMoves(GameObject move, int index, Landfall.TABS.Unit unit, Landfall.TABS.LandfallUnitDatabase db)
         {
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && (bool)move.GetComponentInChildren<Parry>())
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && move.GetComponentInChildren<Parry>())
             {
                 // The parry force is halved from whatever the prefab held. Running this twice on
                 // the same move would quarter it.
@@ -21,7 +21,7 @@ namespace ModernizationPort.Legacy
                 move.GetComponentInChildren<Parry>().soundRef = "Modernization/metalclang";
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && (bool)move.GetComponentInChildren<ConditionalEvent>())
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && move.GetComponentInChildren<ConditionalEvent>())
             {
                 move.GetComponentInChildren<ConditionalEvent>().extraRange = 0;
                 move.GetComponentInChildren<ConditionalEvent>().controllableByPlayer = true;
@@ -30,7 +30,7 @@ namespace ModernizationPort.Legacy
             // This block runs after the earlier Flamethrower block on the same condition, so
             // extraRange ends at 25, not 0. controllableByPlayer stays true from that earlier
             // block.
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && (bool)move.GetComponentInChildren<ConditionalEvent>()) // maintained range 25
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && move.GetComponentInChildren<ConditionalEvent>()) // maintained range 25
             {
                 move.GetComponentInChildren<ConditionalEvent>().extraRange = 25;
                 // The range is set on the field directly and through
@@ -39,7 +39,7 @@ namespace ModernizationPort.Legacy
                 PortRuntime.SetConditionalRange(move.GetComponentInChildren<ConditionalEvent>(), 25f);
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && (bool)move.GetComponentInChildren<ParticleSystem>()) // Particles, flames of fire
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && move.GetComponentInChildren<ParticleSystem>()) // Particles, flames of fire
             {
                 // Multiplying by 1 leaves the flame scale as it is.
                 move.GetComponentInChildren<ParticleSystem>().transform.localScale *= 1;
@@ -61,19 +61,19 @@ namespace ModernizationPort.Legacy
                 move.GetComponentInChildren<ParticleSystem>().playbackSpeed *= 1;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && (bool)move.GetComponentInChildren<AudioSource>())
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && move.GetComponentInChildren<AudioSource>())
             {
                 move.GetComponentInChildren<AudioSource>().loop = true;
                 // This renames the AudioSource's GameObject. It does not load or assign a clip.
                 move.GetComponentInChildren<AudioSource>().name = "Modernization/flamethrower";
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && (bool)move.GetComponentInChildren<DodgeMove>()) // Roll!! 
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && move.GetComponentInChildren<DodgeMove>()) // Roll!! 
             {
                 move.GetComponentInChildren<DodgeMove>().enabled = false;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Drone") && (bool)move.GetComponentInChildren<Wings>()) // Make wings, useless
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Drone") && move.GetComponentInChildren<Wings>()) // Make wings, useless
             {
                 // Scaling by 0 hides the wings' transform along with its children. The Wings
                 // component stays active and keeps applying its forces.
@@ -90,7 +90,7 @@ namespace ModernizationPort.Legacy
                 move.GetComponentInChildren<Wings>().variationSpeed = 1;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Drone") && (bool)move.GetComponentInChildren<RotationSpring>()) // Balance code which makes the drone rotation method suitable for flying
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Drone") && move.GetComponentInChildren<RotationSpring>()) // Balance code which makes the drone rotation method suitable for flying
             {
                 move.GetComponentInChildren<RotationSpring>().stuck = true;
                 // Drag and gravity of -100 are negative values on the spring. The Drone and
@@ -100,7 +100,7 @@ namespace ModernizationPort.Legacy
                 move.GetComponentInChildren<RotationSpring>().gravity = -100;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Drone") && (bool)move.GetComponentInChildren<GoToBodyPart>()) // Aerial targetting & levitation
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Drone") && move.GetComponentInChildren<GoToBodyPart>()) // Aerial targetting & levitation
             {
                 // useCenterOfMass and setRotation are set the same way for every flying unit
                 // below.
@@ -108,7 +108,7 @@ namespace ModernizationPort.Legacy
                 move.GetComponentInChildren<GoToBodyPart>().setRotation = true;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Drone") && (bool)move.GetComponentInChildren<DodgeMove>()) // Roll!!
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Drone") && move.GetComponentInChildren<DodgeMove>()) // Roll!!
             {
                 move.GetComponentInChildren<DodgeMove>().enabled = false;
                 // forceMultiplier is set even though the dodge is disabled, so it only matters if
@@ -116,7 +116,7 @@ namespace ModernizationPort.Legacy
                 move.GetComponentInChildren<DodgeMove>().forceMultiplier = 1;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Transport plane") && (bool)move.GetComponentInChildren<Wings>()) // Make wings, useless
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Transport plane") && move.GetComponentInChildren<Wings>()) // Make wings, useless
             {
                 move.GetComponentInChildren<Wings>().transform.localScale *= 0;
 
@@ -127,26 +127,26 @@ namespace ModernizationPort.Legacy
                 move.GetComponentInChildren<Wings>().variationSpeed = 1;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Transport plane") && (bool)move.GetComponentInChildren<RotationSpring>()) // Useless Balance code
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Transport plane") && move.GetComponentInChildren<RotationSpring>()) // Useless Balance code
             {
                 move.GetComponentInChildren<RotationSpring>().stuck = true;
                 move.GetComponentInChildren<RotationSpring>().drag = -100;
                 move.GetComponentInChildren<RotationSpring>().gravity = -100;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Transport plane") && (bool)move.GetComponentInChildren<GoToBodyPart>()) // Aerial targetting & levitation
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Transport plane") && move.GetComponentInChildren<GoToBodyPart>()) // Aerial targetting & levitation
             {
                 move.GetComponentInChildren<GoToBodyPart>().useCenterOfMass = true;
                 move.GetComponentInChildren<GoToBodyPart>().setRotation = true;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Transport plane") && (bool)move.GetComponentInChildren<DodgeMove>()) // Roll!!
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Transport plane") && move.GetComponentInChildren<DodgeMove>()) // Roll!!
             {
                 move.GetComponentInChildren<DodgeMove>().enabled = false;
                 move.GetComponentInChildren<DodgeMove>().forceMultiplier = 1;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && (bool)move.GetComponentInChildren<BlockMove>())
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && move.GetComponentInChildren<BlockMove>())
             {
                 // blockMoveImpulse is set to a fixed 0.8 rather than scaled. The Tank block uses
                 // the same value.
@@ -157,7 +157,7 @@ namespace ModernizationPort.Legacy
                 move.GetComponentInChildren<BlockMove>().sliceEffect = UModLoader.UPool.MyPool.GetObject("Small Calliber Bullet hit");
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && (bool)move.GetComponentInChildren<Counter>())
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && move.GetComponentInChildren<Counter>())
             {
                 // A 0.05 cooldown and a counter value of 2 apply only to the Blitz shield's
                 // Counter component.
@@ -165,14 +165,14 @@ namespace ModernizationPort.Legacy
                 move.GetComponentInChildren<Counter>().counter = 2;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Tank") && (bool)move.GetComponentInChildren<BlockMove>())
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Tank") && move.GetComponentInChildren<BlockMove>())
             {
                 move.GetComponentInChildren<BlockMove>().blockMoveImpulse = 0.8f;
                 move.GetComponentInChildren<BlockMove>().blockPower = 2.1f;
                 move.GetComponentInChildren<BlockMove>().sliceEffect = UModLoader.UPool.MyPool.GetObject("Small Calliber Bullet hit");
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("F16") && (bool)move.GetComponentInChildren<Wings>()) // Make wings, useful for aerial roll
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("F16") && move.GetComponentInChildren<Wings>()) // Make wings, useful for aerial roll
             {
                 move.GetComponentInChildren<Wings>().transform.localScale *= 0;
 
@@ -186,24 +186,24 @@ namespace ModernizationPort.Legacy
                 move.GetComponentInChildren<Wings>().variationSpeed = 1;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("F16") && (bool)move.GetComponentInChildren<RotationSpring>()) // Balance code for flying
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("F16") && move.GetComponentInChildren<RotationSpring>()) // Balance code for flying
             {
                 move.GetComponentInChildren<RotationSpring>().stuck = true;
                 move.GetComponentInChildren<RotationSpring>().drag = -100;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("F16") && (bool)move.GetComponentInChildren<GoToBodyPart>()) // Aerial targetting & levitation
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("F16") && move.GetComponentInChildren<GoToBodyPart>()) // Aerial targetting & levitation
             {
                 move.GetComponentInChildren<GoToBodyPart>().useCenterOfMass = true;
                 move.GetComponentInChildren<GoToBodyPart>().setRotation = true;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("F16") && (bool)move.GetComponentInChildren<DodgeMove>()) // Roll!!
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("F16") && move.GetComponentInChildren<DodgeMove>()) // Roll!!
             {
                 move.GetComponentInChildren<DodgeMove>().enabled = false;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("B2 Stealth Bomber") && (bool)move.GetComponentInChildren<Wings>()) // Make wings, useful for aerial roll
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("B2 Stealth Bomber") && move.GetComponentInChildren<Wings>()) // Make wings, useful for aerial roll
             {
                 move.GetComponentInChildren<Wings>().transform.localScale *= 0;
 
@@ -214,24 +214,24 @@ namespace ModernizationPort.Legacy
                 move.GetComponentInChildren<Wings>().variationSpeed = 1;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("B2 Stealth Bomber") && (bool)move.GetComponentInChildren<RotationSpring>()) // Balance code for flying
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("B2 Stealth Bomber") && move.GetComponentInChildren<RotationSpring>()) // Balance code for flying
             {
                 move.GetComponentInChildren<RotationSpring>().stuck = true;
                 move.GetComponentInChildren<RotationSpring>().drag = -100;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("B2 Stealth Bomber") && (bool)move.GetComponentInChildren<GoToBodyPart>()) // Aerial targetting & levitation
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("B2 Stealth Bomber") && move.GetComponentInChildren<GoToBodyPart>()) // Aerial targetting & levitation
             {
                 move.GetComponentInChildren<GoToBodyPart>().useCenterOfMass = true;
                 move.GetComponentInChildren<GoToBodyPart>().setRotation = true;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("B2 Stealth Bomber") && (bool)move.GetComponentInChildren<DodgeMove>()) // Roll!!
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("B2 Stealth Bomber") && move.GetComponentInChildren<DodgeMove>()) // Roll!!
             {
                 move.GetComponentInChildren<DodgeMove>().enabled = false;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SR-71 Blackbird") && (bool)move.GetComponentInChildren<Wings>()) // Make wings, useful for aerial roll
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SR-71 Blackbird") && move.GetComponentInChildren<Wings>()) // Make wings, useful for aerial roll
             {
                 move.GetComponentInChildren<Wings>().transform.localScale *= 0;
 
@@ -242,24 +242,24 @@ namespace ModernizationPort.Legacy
                 move.GetComponentInChildren<Wings>().variationSpeed = 1;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SR-71 Blackbird") && (bool)move.GetComponentInChildren<RotationSpring>()) // Balance code for flying
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SR-71 Blackbird") && move.GetComponentInChildren<RotationSpring>()) // Balance code for flying
             {
                 move.GetComponentInChildren<RotationSpring>().stuck = true;
                 move.GetComponentInChildren<RotationSpring>().drag = -100;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SR-71 Blackbird") && (bool)move.GetComponentInChildren<GoToBodyPart>()) // Aerial targetting & levitation
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SR-71 Blackbird") && move.GetComponentInChildren<GoToBodyPart>()) // Aerial targetting & levitation
             {
                 move.GetComponentInChildren<GoToBodyPart>().useCenterOfMass = true;
                 move.GetComponentInChildren<GoToBodyPart>().setRotation = true;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SR-71 Blackbird") && (bool)move.GetComponentInChildren<DodgeMove>()) // Roll!!
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SR-71 Blackbird") && move.GetComponentInChildren<DodgeMove>()) // Roll!!
             {
                 move.GetComponentInChildren<DodgeMove>().enabled = false;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Attack helicopter") && (bool)move.GetComponentInChildren<Wings>()) // Make wings, useful for vertical velocity
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Attack helicopter") && move.GetComponentInChildren<Wings>()) // Make wings, useful for vertical velocity
             {
                 move.GetComponentInChildren<Wings>().transform.localScale *= 0;
 
@@ -273,12 +273,12 @@ namespace ModernizationPort.Legacy
                 move.GetComponentInChildren<Wings>().rotationTorque = 1;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Attack helicopter") && (bool)move.GetComponentInChildren<DodgeMove>()) // Roll!!
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Attack helicopter") && move.GetComponentInChildren<DodgeMove>()) // Roll!!
             {
                 move.GetComponentInChildren<DodgeMove>().enabled = false;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Transport helicopter") && (bool)move.GetComponentInChildren<Wings>()) // Make wings, useful for vertical velocity
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Transport helicopter") && move.GetComponentInChildren<Wings>()) // Make wings, useful for vertical velocity
             {
                 move.GetComponentInChildren<Wings>().transform.localScale *= 0;
 
@@ -289,7 +289,7 @@ namespace ModernizationPort.Legacy
                 move.GetComponentInChildren<Wings>().rotationTorque = 1;
             }
 
-            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Transport helicopter") && (bool)move.GetComponentInChildren<DodgeMove>()) // Roll!!
+            if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Transport helicopter") && move.GetComponentInChildren<DodgeMove>()) // Roll!!
             {
                 move.GetComponentInChildren<DodgeMove>().enabled = false;
             }

@@ -47,7 +47,7 @@ namespace ModernizationPort.Legacy
                 // Swaps the visible mesh for the javelin model. The last argument names the
                 // created object "javelin", not the "PinaCollada Mesh Object" name used elsewhere,
                 // so a lookup by that shared name would not find it.
-                PinaCollada.SetStaticMesh(weapon, directory + "/javelin", 0.00385f, new Vector3?(new Vector3(0f, 180f, -90f)), new Vector3?(new Vector3(0f, 0f, 0f)), "javelin");
+                PinaCollada.SetStaticMesh(weapon, directory + "/javelin", 0.00385f, new Vector3(0f, 180f, -90f), new Vector3(0f, 0f, 0f), "javelin");
 
                 weapon.transform.localScale = new Vector3(1f, 1f, 1f);
                 range.numberOfObjects = 1;
@@ -378,7 +378,7 @@ namespace ModernizationPort.Legacy
                 PinaCollada.SetMeshRenderers(weapon, false);
                 // The new mesh is named "PinaCollada Mesh Object", the same name the other model
                 // swaps use.
-                PinaCollada.SetStaticMesh(weapon, directory + "/p90", 0.00076f, new Vector3?(new Vector3(0f, 180f, 0f)), new Vector3?(new Vector3(0.05f, 0f, 0.4f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/p90", 0.00076f, new Vector3(0f, 180f, 0f), new Vector3(0.05f, 0f, 0.4f), "PinaCollada Mesh Object");
                 weapon.transform.localScale = new Vector3(0.25f, 0.55f, 0.55f);
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 // The shoot-help angle curve is taken from template weapon 2, while the shoot
@@ -416,7 +416,7 @@ namespace ModernizationPort.Legacy
             // stay as they are. Its magazine is 50 rounds with a 5 s reload.
             if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90(Paratrooper)") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/p90", 0.00076f, new Vector3?(new Vector3(0f, 180f, 0f)), new Vector3?(new Vector3(0.05f, 0f, 0.4f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/p90", 0.00076f, new Vector3(0f, 180f, 0f), new Vector3(0.05f, 0f, 0.4f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(0.25f, 0.55f, 0.55f);
 
@@ -447,7 +447,7 @@ namespace ModernizationPort.Legacy
             // The left hand holds a medkit that never fires: infinite cooldown and a 1.15 reach.
             if (UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Battlefield Medic") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/MedKit", 0.1f, new Vector3?(new Vector3(-90f, -90f, 0f)), new Vector3?(new Vector3(0f, -0.05f, 0f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/MedKit", 0.1f, new Vector3(-90f, -90f, 0f), new Vector3(0f, -0.05f, 0f), "PinaCollada Mesh Object");
                 weapon.transform.localScale = new Vector3(0.5f, 2.0f, 1.215f);
 
                 // Ensure runs before the GetComponent<Rigidbody> calls, because those calls read
@@ -485,7 +485,7 @@ namespace ModernizationPort.Legacy
 
             if (UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Battlefield Medic(Paratrooper)") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/MedKit", 0.1f, new Vector3?(new Vector3(-90f, -90f, 0f)), new Vector3?(new Vector3(0f, -0.05f, 0f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/MedKit", 0.1f, new Vector3(-90f, -90f, 0f), new Vector3(0f, -0.05f, 0f), "PinaCollada Mesh Object");
                 weapon.transform.localScale = new Vector3(0.5f, 2.0f, 1.215f);
 
                 PortRuntime.Ensure<Rigidbody>(weapon);
@@ -524,7 +524,7 @@ namespace ModernizationPort.Legacy
             // Same rifle tuning as FN-Scar, using the scoped mesh and 30 rounds at 0.075 s.
             if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Lieutenant") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/Scarwith2xscope", 0.0075f, new Vector3?(new Vector3(-90f, 0f, 0f)), new Vector3?(new Vector3(0f, 0.2f, 0.05f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/Scarwith2xscope", 0.0075f, new Vector3(-90f, 0f, 0f), new Vector3(0f, 0.2f, 0.05f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(2, 0.75f, 1.5f);
 
@@ -600,7 +600,7 @@ namespace ModernizationPort.Legacy
             // shield's left hand.
             if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/beretta", 0.0015f, new Vector3?(new Vector3(0f, -90f, 0f)), new Vector3?(new Vector3(0f, -0.085f, 0f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/beretta", 0.0015f, new Vector3(0f, -90f, 0f), new Vector3(0f, -0.085f, 0f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(1, 1, 1);
                 // BlockMove is added but kept disabled. Line 491 clears its sliceEffect on the
@@ -637,7 +637,7 @@ namespace ModernizationPort.Legacy
             // The radio in the right hand is inert: infinite cooldown and a reach of 1.
             if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && hand == HoldingHandler.HandType.RightHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/radio", 0.004f, new Vector3?(new Vector3(-90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0f, 0.5f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/radio", 0.004f, new Vector3(-90f, 0f, 0f), new Vector3(0f, -0f, 0.5f), "PinaCollada Mesh Object");
 
                 weapon.GetComponent<Weapon>().internalCooldown = float.PositiveInfinity;
                 weapon.GetComponent<Weapon>().maxRange = 1f;
@@ -697,7 +697,7 @@ namespace ModernizationPort.Legacy
             // s.
             if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade thrower") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/grenade", 0.013f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0f, -0.28f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/grenade", 0.013f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0f, -0.28f), "PinaCollada Mesh Object");
                 weapon.transform.localScale = new Vector3(1, 1, 1);
                 range.maxRange = 30;
                 range.charge = 1.05f;
@@ -708,7 +708,7 @@ namespace ModernizationPort.Legacy
             // The rocket comes from template weapon 14, with one shot every 4.5 s and an 80 reach.
             if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("RPG") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/RPG", 0.0005f, new Vector3?(new Vector3(-90f, 180f, 0f)), new Vector3?(new Vector3(0f, 0.1f, 0.095f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/RPG", 0.0005f, new Vector3(-90f, 180f, 0f), new Vector3(0f, 0.1f, 0.095f), "PinaCollada Mesh Object");
                 weapon.transform.localScale = new Vector3(1, 1, 1);
 
                 range.characterForwardOffset = 0f;
@@ -855,7 +855,7 @@ namespace ModernizationPort.Legacy
             // Grenade projectile from template weapon 49. Six rounds at 1 s, then a 5 s reload.
             if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade Launcher") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/grenadelauncher", 1.4f, new Vector3?(new Vector3(-90f, -90f, 0f)), new Vector3?(new Vector3(0f, -0.3f, 0.365f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/grenadelauncher", 1.4f, new Vector3(-90f, -90f, 0f), new Vector3(0f, -0.3f, 0.365f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(1, 1, 1);
                 range.SoundRef = "Modernization/grenadelauncher";
@@ -884,7 +884,7 @@ namespace ModernizationPort.Legacy
             // two guns do not overlap. Keep their firing values in step.
             if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/Uzi", 0.07f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/Uzi", 0.07f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(0.7f, 0.55f, 0.7f);
                 range.SoundRef = "Modernization/uzi";
@@ -910,7 +910,7 @@ namespace ModernizationPort.Legacy
 
             if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi") && hand == HoldingHandler.HandType.RightHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/Uzi", 0.07f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0.2f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/Uzi", 0.07f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0.2f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(0.7f, 0.55f, 0.7f);
                 range.SoundRef = "Modernization/uzi";
@@ -937,7 +937,7 @@ namespace ModernizationPort.Legacy
             // template weapon 70 (line 808).
             if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/beretta", 0.0015f, new Vector3?(new Vector3(0f, -90f, 0f)), new Vector3?(new Vector3(0f, -0.085f, 0f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/beretta", 0.0015f, new Vector3(0f, -90f, 0f), new Vector3(0f, -0.085f, 0f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(1, 1, 1);
                 weapon.AddComponent<BlockMove>();
@@ -981,14 +981,14 @@ namespace ModernizationPort.Legacy
                 weapon.GetComponent<Holdable>().holdableData.relativePosition.z = 0.25f;
                 weapon.GetComponent<Holdable>().holdableData.relativePosition.y = 2.7f;
                 weapon.GetComponent<Rigidbody>().detectCollisions = true;
-                PinaCollada.SetStaticMesh(weapon, directory + "/bulletproofshield", 0.0005f, new Vector3?(new Vector3(0f, -90f, 0f)), new Vector3?(new Vector3(-0.1f, -0.17f, 0.1f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/bulletproofshield", 0.0005f, new Vector3(0f, -90f, 0f), new Vector3(-0.1f, -0.17f, 0.1f), "PinaCollada Mesh Object");
             }
 
             // Baton. SetStaticMesh must run before line 833, because that line looks up the child
             // it creates by name.
             if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/policebaton", 0.02f, new Vector3?(new Vector3(90f, 70f, 0f)), new Vector3?(new Vector3(0f, 0.275f, 0.1f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/policebaton", 0.02f, new Vector3(90f, 70f, 0f), new Vector3(0f, 0.275f, 0.1f), "PinaCollada Mesh Object");
                 weapon.transform.localScale = new Vector3(1f, 1f, 1f);
                 melee.curveForce *= 0.7f;
                 // Find returns null if the child is missing, so the materials loop depends on the
@@ -1017,14 +1017,14 @@ namespace ModernizationPort.Legacy
                 weapon.GetComponent<Holdable>().holdableData.relativePosition.y = 1.85f;
                 weapon.GetComponent<Weapon>().weaponMaterialType = Weapon.WeaponMaterialType.Metal;
                 weapon.GetComponent<Rigidbody>().detectCollisions = true;
-                PinaCollada.SetStaticMesh(weapon, directory + "/riotshield", 0.4f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.1f, 0f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/riotshield", 0.4f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.1f, 0f), "PinaCollada Mesh Object");
             }
 
             // The plain and paratrooper FN-Scar blocks are the same, so a change to one should
             // usually be made to the other.
             if (UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("FN-Scar") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/SCAR-L", 0.15f, new Vector3?(new Vector3(-90f, 180f, 90f)), new Vector3?(new Vector3(0f, -0.05f, -0.515f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/SCAR-L", 0.15f, new Vector3(-90f, 180f, 90f), new Vector3(0f, -0.05f, -0.515f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(1, 1, 1);
                 range.SoundRef = "Modernization/fnscar";
@@ -1058,7 +1058,7 @@ namespace ModernizationPort.Legacy
 
             if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar(Paratrooper)") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/SCAR-L", 0.15f, new Vector3?(new Vector3(-90f, 180f, 90f)), new Vector3?(new Vector3(0f, -0.05f, -0.515f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/SCAR-L", 0.15f, new Vector3(-90f, 180f, 90f), new Vector3(0f, -0.05f, -0.515f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(1, 1, 1);
                 range.SoundRef = "Modernization/fnscar";
@@ -1094,7 +1094,7 @@ namespace ModernizationPort.Legacy
             // stays.
             if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/m249", 0.0125f, new Vector3?(new Vector3(-90f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, -0.39f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/m249", 0.0125f, new Vector3(-90f, 0f, 0f), new Vector3(0f, 0f, -0.39f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(1, 1, 1);
                 range.SoundRef = "Modernization/m249";
@@ -1132,7 +1132,7 @@ namespace ModernizationPort.Legacy
 
             if (UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("M249(Paratrooper)") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/m249", 0.0125f, new Vector3?(new Vector3(-90f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, -0.39f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/m249", 0.0125f, new Vector3(-90f, 0f, 0f), new Vector3(0f, 0f, -0.39f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
 
                 weapon.transform.localScale = new Vector3(1, 1, 1);
@@ -1171,7 +1171,7 @@ namespace ModernizationPort.Legacy
             // The plain and paratrooper AR-15 blocks are the same. 30 rounds at 0.08 s last 2.4 s.
             if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/Ar15", 0.115f, new Vector3?(new Vector3(-90f, 0f, 180f)), new Vector3?(new Vector3(0f, 0f, 0.2f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/Ar15", 0.115f, new Vector3(-90f, 0f, 180f), new Vector3(0f, 0f, 0.2f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(1, 1, 1);
                 range.SoundRef = "Modernization/ar15";
@@ -1203,7 +1203,7 @@ namespace ModernizationPort.Legacy
 
             if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15(Paratrooper)") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/Ar15", 0.115f, new Vector3?(new Vector3(-90f, 0f, 180f)), new Vector3?(new Vector3(0f, 0f, 0.2f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/Ar15", 0.115f, new Vector3(-90f, 0f, 180f), new Vector3(0f, 0f, 0.2f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
 
                 weapon.transform.localScale = new Vector3(1, 1, 1);
@@ -1237,7 +1237,7 @@ namespace ModernizationPort.Legacy
             // The AK-47 variants differ only in spread: 2.5 here and 4.5 for the paratrooper.
             if (UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("AK-47") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/AK-47", 0.0005f, new Vector3?(new Vector3(0f, 180f, 0f)), new Vector3?(new Vector3(0f, 0f, -0.005f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/AK-47", 0.0005f, new Vector3(0f, 180f, 0f), new Vector3(0f, 0f, -0.005f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 // Halving x narrows the model along that axis.
                 weapon.transform.localScale = new Vector3(0.5f, 1, 1);
@@ -1273,7 +1273,7 @@ namespace ModernizationPort.Legacy
 
             if (UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("AK-47(Paratrooper)") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/AK-47", 0.0005f, new Vector3?(new Vector3(0f, 180f, 0f)), new Vector3?(new Vector3(0f, 0f, -0.005f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/AK-47", 0.0005f, new Vector3(0f, 180f, 0f), new Vector3(0f, 0f, -0.005f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(0.5f, 1, 1);
                 range.SoundRef = "Modernization/ak47";
@@ -1311,7 +1311,7 @@ namespace ModernizationPort.Legacy
             // weapon 44.
             if (UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Deagle") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/Deagle", 0.015f, new Vector3?(new Vector3(0f, 90f, 0f)), new Vector3?(new Vector3(0f, -0.085f, 0.08f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/Deagle", 0.015f, new Vector3(0f, 90f, 0f), new Vector3(0f, -0.085f, 0.08f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(1, 1, 1);
 
@@ -1346,7 +1346,7 @@ namespace ModernizationPort.Legacy
             // so it does not attack again after its first use.
             if (UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Flamethrower") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/flamethrower", 0.00385f, new Vector3?(new Vector3(6f, 190f, 0f)), new Vector3?(new Vector3(0.185f, -0.03f, 0.1f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/flamethrower", 0.00385f, new Vector3(6f, 190f, 0f), new Vector3(0.185f, -0.03f, 0.1f), "PinaCollada Mesh Object");
                 weapon.transform.localScale = new Vector3(1, 1, 1);
 
                 weapon.GetComponent<Rigidbody>().inertiaTensorRotation = new UnityEngine.Quaternion(2f, 2f, 2f, 2f);
@@ -1360,7 +1360,7 @@ namespace ModernizationPort.Legacy
             // 6.5 s reload. HoldingAnimation delay is set to 0 and then to 1. The value 1 stays.
             if (UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Remington") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/Shotgun1", 0.00065f, new Vector3?(new Vector3(0f, 180f, 0f)), new Vector3?(new Vector3(-0.05f, -0.075f, 0.225f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/Shotgun1", 0.00065f, new Vector3(0f, 180f, 0f), new Vector3(-0.05f, -0.075f, 0.225f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(0.5f, 1f, 1f);
                 range.SoundRef = "Modernization/shotgun";
@@ -1391,7 +1391,7 @@ namespace ModernizationPort.Legacy
 
             if (UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Remington(Paratrooper)") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/Shotgun1", 0.00065f, new Vector3?(new Vector3(0f, 180f, 0f)), new Vector3?(new Vector3(-0.05f, -0.075f, 0.225f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/Shotgun1", 0.00065f, new Vector3(0f, 180f, 0f), new Vector3(-0.05f, -0.075f, 0.225f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(0.5f, 1f, 1f);
                 range.SoundRef = "Modernization/shotgun";
@@ -1422,7 +1422,7 @@ namespace ModernizationPort.Legacy
             // spread.
             if (UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Cheytac Intervention") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/Sniper1", 0.0025f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.1f, 0.445f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/Sniper1", 0.0025f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.1f, 0.445f), "PinaCollada Mesh Object");
                 weapon.transform.localScale = new Vector3(1, 1, 1);
                 range.SoundRef = "Modernization/50cal";
                 range.shootRecoil = 14.5f;
@@ -1456,7 +1456,7 @@ namespace ModernizationPort.Legacy
             // The plain and paratrooper SS2 AR blocks are the same. 30 rounds at 0.075 s.
             if (UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("SS2 AR") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/SS2AR", 0.015f, new Vector3?(new Vector3(-90f, 0f, 0f)), new Vector3?(new Vector3(0f, 0.075f, 0.2f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/SS2AR", 0.015f, new Vector3(-90f, 0f, 0f), new Vector3(0f, 0.075f, 0.2f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(1f, 1f, 1f);
                 range.SoundRef = "Modernization/ss2ar";
@@ -1486,7 +1486,7 @@ namespace ModernizationPort.Legacy
 
             if (UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("SS2 AR(Paratrooper)") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/SS2AR", 0.015f, new Vector3?(new Vector3(-90f, 0f, 0f)), new Vector3?(new Vector3(0f, 0.075f, 0.2f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/SS2AR", 0.015f, new Vector3(-90f, 0f, 0f), new Vector3(0f, 0.075f, 0.2f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
 
                 weapon.transform.localScale = new Vector3(1f, 1f, 1f);
@@ -1518,7 +1518,7 @@ namespace ModernizationPort.Legacy
             // The paratrooper VSS differs only in recoil: 12.5/0.5 against 5.5/3.5 here.
             if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/VSSMK1", 0.02f, new Vector3?(new Vector3(0f, 180f, 0f)), new Vector3?(new Vector3(0f, -0.1f, -0.1f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/VSSMK1", 0.02f, new Vector3(0f, 180f, 0f), new Vector3(0f, -0.1f, -0.1f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(1f, 1f, 1f);
                 range.SoundRef = "Modernization/Sniper";
@@ -1546,7 +1546,7 @@ namespace ModernizationPort.Legacy
 
             if (UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("VSS MK1(Paratrooper)") && hand == HoldingHandler.HandType.LeftHand)
             {
-                PinaCollada.SetStaticMesh(weapon, directory + "/VSSMK1", 0.02f, new Vector3?(new Vector3(0f, 180f, 0f)), new Vector3?(new Vector3(0f, -0.1f, -0.1f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/VSSMK1", 0.02f, new Vector3(0f, 180f, 0f), new Vector3(0f, -0.1f, -0.1f), "PinaCollada Mesh Object");
                 range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
                 weapon.transform.localScale = new Vector3(1f, 1f, 1f);
                 range.SoundRef = "Modernization/Sniper";
@@ -1579,7 +1579,7 @@ namespace ModernizationPort.Legacy
                 GameObject m249GameObject = LegacyTemplates.Weapon(44);
                 RangeWeapon m249Range = m249GameObject ? m249GameObject.GetComponent<RangeWeapon>() : null;
 
-                PinaCollada.SetStaticMesh(weapon, directory + "/Minigun", 0.001f, new Vector3?(new Vector3(-90f, 180f, 0f)), new Vector3?(new Vector3(0.025f, -0.05f, -0.9f)), "PinaCollada Mesh Object");
+                PinaCollada.SetStaticMesh(weapon, directory + "/Minigun", 0.001f, new Vector3(-90f, 180f, 0f), new Vector3(0.025f, -0.05f, -0.9f), "PinaCollada Mesh Object");
                 // z is squashed to 0.0875, so the long model fits.
                 weapon.transform.localScale = new Vector3(1f, 1f, 0.0875f);
 
