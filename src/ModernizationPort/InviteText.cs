@@ -102,8 +102,8 @@ namespace ModernizationPort
 				if (Substitutes.TryGetValue(character, out replacement))
 				{
 					var supported = true;
-					foreach (var field in replacement)
-						if (field != ' ' && !fontHas(field)) supported = false;
+					foreach (var symbol in replacement)
+						if (symbol != ' ' && !fontHas(symbol)) supported = false;
 					if (supported)
 					{
 						output.Append(replacement);

@@ -87,7 +87,7 @@ namespace ModernizationPort
             }
 
             if (!attempted)
-                Info("modernization port by kit marlow 0.9.4 loaded; creator: kitmarlow; waiting for native content.");
+                Info("modernization port by kit marlow " + Version + " loaded; creator: kitmarlow; waiting for native content.");
 
             ConfigEntry<bool> invite = base.Config.Bind("General", "ShowDiscordInvite", true,
                 "Show a small Discord invitation once per game launch, after the main menu is ready. Set to false to never show it.");

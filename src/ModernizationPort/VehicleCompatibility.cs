@@ -17,7 +17,7 @@ namespace ModernizationPort
         /// </summary>
         internal static void PrepareBlueprint(UnitBlueprint blueprint)
         {
-            int required; int required2=RuntimeCompatibilityRules.RequiredSeats(blueprint.UnitRiders, x=>x!=null); required=required2;
+            int required=RuntimeCompatibilityRules.RequiredSeats(blueprint.UnitRiders, x=>x!=null);
             if (required==0) return;
             if (!blueprint.UnitBase) throw new InvalidOperationException("Vehicle base unavailable: "+blueprint.Entity.Name);
             GameObject original=blueprint.UnitBase;

@@ -45,7 +45,7 @@ namespace UModLoader
                 // Each blueprint is stored under its internal name and, where one exists, its
                 // English display name.
                 Add("blueprints", unit.Entity.Name, unit);
-                if (language.TryGetValue(unit.Entity.Name, out string English)) Add("blueprints", English, unit);
+                if (language.TryGetValue(unit.Entity.Name, out string english)) Add("blueprints", english, unit);
             }
             Index("weapons", Native.GetWeapons());
             Index("clothes", Native.GetCharacterProps());
@@ -82,7 +82,7 @@ namespace UModLoader
                     if (component is IDatabaseEntity entity && entity.Entity != null)
                     {
                         Add(category, entity.Entity.Name, root);
-                        if (language.TryGetValue(entity.Entity.Name, out string English)) Add(category, English, root);
+                        if (language.TryGetValue(entity.Entity.Name, out string english)) Add(category, english, root);
                     }
                 }
             }

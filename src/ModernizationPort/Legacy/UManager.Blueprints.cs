@@ -38,8 +38,7 @@ public partial class UManager
             // GameObject. An unknown name throws before the assignment happens.
             unit.objectsToSpawnAsChildren = new GameObject[2] {(GameObject)ULoader.VDic["moves"]["CavalryCharge"], (GameObject)ULoader.VDic["moves"]["BlockShogun"]};
             unit.sizeMultiplier = 1.55f;
-            // forceCost is unsigned. The literal is cast to uint, and values must stay within 0 to
-            // 4294967295.
+            // forceCost is unsigned, so values must stay within 0 to 4294967295.
             unit.forceCost = 3000;
             // Icons are loaded from directory plus a file stem. FilterMode.Point samples the
             // sprite without smoothing, so pixel art stays sharp when scaled.

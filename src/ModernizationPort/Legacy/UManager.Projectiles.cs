@@ -1373,13 +1373,13 @@ public partial class UManager
     // shrink theirs to zero. Only the soldier it carries is picked at random.
     if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Reinforcer23"))
     {
-      // UnityEngine.Random.Range with int arguments leaves out the upper bound, so randDelay runs
+      // UnityEngine.Random.Range with int arguments leaves out the upper bound, so soldierChoice runs
       // from 0 to 11. Each of the twelve branches below has a 1 in 12 chance, about 8.3%. Exactly
       // one branch matches, so each carrier gets exactly one USpawner. A new soldier needs both a
       // new branch and a bound raised to 13. A bound above the branch count would leave some
       // carriers with no spawner. A bound below it would mean the top branches are never drawn.
-      var randDelay = Random.Range(0, 12);
-      if (randDelay == 0)
+      var soldierChoice = Random.Range(0, 12);
+      if (soldierChoice == 0)
       {
         // These Compensation, MoveTransform and RemoveAfterSeconds writes are identical in all
         // twelve branches except the lifetime. Only the blueprint name and, in this Minigun
@@ -1409,7 +1409,7 @@ public partial class UManager
 
       // Only the blueprint key changes in this branch. Every other value is the same as in
       // branches 2 to 11.
-      if (randDelay == 1)
+      if (soldierChoice == 1)
       {
         proj.GetComponentInChildren<Compensation>().rangePow = 0f;
         proj.GetComponentInChildren<Compensation>().clampDistance = 10f;
@@ -1424,7 +1424,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnTimer;
       }
 
-      if (randDelay == 2)
+      if (soldierChoice == 2)
       {
         proj.GetComponentInChildren<Compensation>().rangePow = 0;
         proj.GetComponentInChildren<Compensation>().clampDistance = 10f;
@@ -1439,7 +1439,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnTimer;
       }
 
-      if (randDelay == 3)
+      if (soldierChoice == 3)
       {
         proj.GetComponentInChildren<Compensation>().rangePow = 0f;
         proj.GetComponentInChildren<Compensation>().clampDistance = 10f;
@@ -1454,7 +1454,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnTimer;
       }
 
-      if (randDelay == 4)
+      if (soldierChoice == 4)
       {
         proj.GetComponentInChildren<Compensation>().rangePow = 0f;
         proj.GetComponentInChildren<Compensation>().clampDistance = 10f;
@@ -1469,7 +1469,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnTimer;
       }
 
-      if (randDelay == 5)
+      if (soldierChoice == 5)
       {
         proj.GetComponentInChildren<Compensation>().rangePow = 0f;
         proj.GetComponentInChildren<Compensation>().clampDistance = 10f;
@@ -1484,7 +1484,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnTimer;
       }
 
-      if (randDelay == 6)
+      if (soldierChoice == 6)
       {
         proj.GetComponentInChildren<Compensation>().rangePow = 0f;
         proj.GetComponentInChildren<Compensation>().clampDistance = 10f;
@@ -1499,7 +1499,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnTimer;
       }
 
-      if (randDelay == 7)
+      if (soldierChoice == 7)
       {
         proj.GetComponentInChildren<Compensation>().rangePow = 0f;
         proj.GetComponentInChildren<Compensation>().clampDistance = 10f;
@@ -1514,7 +1514,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnTimer;
       }
 
-      if (randDelay == 8)
+      if (soldierChoice == 8)
       {
         proj.GetComponentInChildren<Compensation>().rangePow = 0f;
         proj.GetComponentInChildren<Compensation>().clampDistance = 10f;
@@ -1529,7 +1529,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnTimer;
       }
 
-      if (randDelay == 9)
+      if (soldierChoice == 9)
       {
         proj.GetComponentInChildren<Compensation>().rangePow = 0f;
         proj.GetComponentInChildren<Compensation>().clampDistance = 10f;
@@ -1544,7 +1544,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnTimer;
       }
 
-      if (randDelay == 10)
+      if (soldierChoice == 10)
       {
         proj.GetComponentInChildren<Compensation>().rangePow = 0;
         proj.GetComponentInChildren<Compensation>().clampDistance = 10f;
@@ -1559,7 +1559,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnTimer;
       }
 
-      if (randDelay == 11)
+      if (soldierChoice == 11)
       {
         proj.GetComponentInChildren<Compensation>().rangePow = 0f;
         proj.GetComponentInChildren<Compensation>().clampDistance = 10f;
@@ -1579,8 +1579,8 @@ public partial class UManager
     {
       // This is the same twelve-way pick as Reinforcer23, 0 to 11. Values 0 to 11 name the same
       // soldiers in the same order in both blocks.
-      var randDelay = Random.Range(0, 12);
-      if (randDelay == 0)
+      var soldierChoice = Random.Range(0, 12);
+      if (soldierChoice == 0)
       {
         // Multiplying by zero gives the carrier a zero-size transform, so nothing of it or its
         // children is drawn. All twelve branches of this block do the same.
@@ -1599,7 +1599,7 @@ public partial class UManager
       }
 
       // The Cheytac soldier in this branch is set up exactly like the Minigun soldier in branch 0.
-      if (randDelay == 1)
+      if (soldierChoice == 1)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
@@ -1611,7 +1611,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnStart;
       }
 
-      if (randDelay == 2)
+      if (soldierChoice == 2)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
@@ -1623,7 +1623,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnStart;
       }
 
-      if (randDelay == 3)
+      if (soldierChoice == 3)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
@@ -1635,7 +1635,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnStart;
       }
 
-      if (randDelay == 4)
+      if (soldierChoice == 4)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
@@ -1647,7 +1647,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnStart;
       }
 
-      if (randDelay == 5)
+      if (soldierChoice == 5)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
@@ -1659,7 +1659,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnStart;
       }
 
-      if (randDelay == 6)
+      if (soldierChoice == 6)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
@@ -1671,7 +1671,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnStart;
       }
 
-      if (randDelay == 7)
+      if (soldierChoice == 7)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
@@ -1683,7 +1683,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnStart;
       }
 
-      if (randDelay == 8)
+      if (soldierChoice == 8)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
@@ -1695,7 +1695,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnStart;
       }
 
-      if (randDelay == 9)
+      if (soldierChoice == 9)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
@@ -1707,7 +1707,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnStart;
       }
 
-      if (randDelay == 10)
+      if (soldierChoice == 10)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
@@ -1719,7 +1719,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnStart;
       }
 
-      if (randDelay == 11)
+      if (soldierChoice == 11)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
@@ -1737,8 +1737,8 @@ public partial class UManager
       // Range(0, 9) yields 0 to 8, nine equally likely picks of about 11.1% each, one per
       // paratrooper branch below. The bound has to match the branch count in the same way as in
       // Reinforcer23.
-      var randDelay = Random.Range(0, 9);
-      if (randDelay == 0)
+      var soldierChoice = Random.Range(0, 9);
+      if (soldierChoice == 0)
       {
         // The scale is zeroed as in Reinforcer21, but this block leaves Compensation, gravity and
         // lifetime exactly as the prefab has them.
@@ -1755,7 +1755,7 @@ public partial class UManager
 
       // Only the blueprint key changes across Reinforcer20's nine branches; the scale, delay and
       // trigger are shared.
-      if (randDelay == 1)
+      if (soldierChoice == 1)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
@@ -1766,7 +1766,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnGround;
       }
 
-      if (randDelay == 2)
+      if (soldierChoice == 2)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
@@ -1777,7 +1777,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnGround;
       }
 
-      if (randDelay == 3)
+      if (soldierChoice == 3)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
@@ -1788,7 +1788,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnGround;
       }
 
-      if (randDelay == 4)
+      if (soldierChoice == 4)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
@@ -1799,7 +1799,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnGround;
       }
 
-      if (randDelay == 5)
+      if (soldierChoice == 5)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
@@ -1810,7 +1810,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnGround;
       }
 
-      if (randDelay == 6)
+      if (soldierChoice == 6)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
@@ -1821,7 +1821,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnGround;
       }
 
-      if (randDelay == 7)
+      if (soldierChoice == 7)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
@@ -1832,7 +1832,7 @@ public partial class UManager
         proj.GetComponent<USpawner>().u_triggerType = TriggerType.OnGround;
       }
 
-      if (randDelay == 8)
+      if (soldierChoice == 8)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         // The key must match the registered blueprint name character for character, including the

@@ -1576,16 +1576,16 @@ namespace ModernizationPort.Legacy
                 // Unlike the blocks above, template 44 is fetched once and checked. Unity's bool
                 // test on an Object is false for null or destroyed objects, so a missing template
                 // leaves the shoot event and projectile as they were.
-                GameObject m249GameObject = LegacyTemplates.Weapon(44);
-                RangeWeapon m249Range = m249GameObject ? m249GameObject.GetComponent<RangeWeapon>() : null;
+                GameObject templateWeapon = LegacyTemplates.Weapon(44);
+                RangeWeapon templateRange = templateWeapon ? templateWeapon.GetComponent<RangeWeapon>() : null;
 
                 PinaCollada.SetStaticMesh(weapon, directory + "/Minigun", 0.001f, new Vector3(-90f, 180f, 0f), new Vector3(0.025f, -0.05f, -0.9f), "PinaCollada Mesh Object");
                 // z is squashed to 0.0875, so the long model fits.
                 weapon.transform.localScale = new Vector3(1f, 1f, 0.0875f);
 
-                if (m249Range)
+                if (templateRange)
                 {
-                    range.shootEvent = m249Range.shootEvent;
+                    range.shootEvent = templateRange.shootEvent;
                 }
 
                 range.SoundRef = "Modernization/m249";
@@ -1617,9 +1617,9 @@ namespace ModernizationPort.Legacy
                 }
                 range.charge *= 1f;
 
-                if (m249Range)
+                if (templateRange)
                 {
-                    range.ObjectToSpawn = m249Range.ObjectToSpawn;
+                    range.ObjectToSpawn = templateRange.ObjectToSpawn;
                 }
 
                 // Turns off the force animation and zeroes its upward push, so firing does not
