@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using HarmonyLib;
 using Landfall.TABS;
 using UModLoader;
@@ -1395,10 +1394,9 @@ public partial class UManager
         // AddComponent always attaches a new USpawner. The lines below read it back with
         // GetComponent, which returns the first USpawner on proj, so they reach this one only
         // while proj had none before. The name must be a key under "blueprints" for this assembly.
-        // The stored value must be a UnitBlueprint, or the cast throws InvalidCastException. The
-        // list holds one entry, so ToArray yields a one-element array.
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Minigun"] }.ToArray();
+        // The stored value must be a UnitBlueprint, or the cast throws InvalidCastException.
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Minigun"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1416,8 +1414,8 @@ public partial class UManager
         proj.GetComponentInChildren<MoveTransform>().gravity = 7f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 0;
         proj.GetComponentInChildren<RemoveAfterSeconds>().seconds = 20f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Cheytac Intervention"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Cheytac Intervention"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1431,8 +1429,8 @@ public partial class UManager
         proj.GetComponentInChildren<MoveTransform>().gravity = 7;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 0;
         proj.GetComponentInChildren<RemoveAfterSeconds>().seconds = 20f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["VSS MK1"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["VSS MK1"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1446,8 +1444,8 @@ public partial class UManager
         proj.GetComponentInChildren<MoveTransform>().gravity = 7f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 0f;
         proj.GetComponentInChildren<RemoveAfterSeconds>().seconds = 20f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["M249"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["M249"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1461,8 +1459,8 @@ public partial class UManager
         proj.GetComponentInChildren<MoveTransform>().gravity = 7f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 0f;
         proj.GetComponentInChildren<RemoveAfterSeconds>().seconds = 20f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["FN-Scar"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["FN-Scar"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1476,8 +1474,8 @@ public partial class UManager
         proj.GetComponentInChildren<MoveTransform>().gravity = 7f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 0f;
         proj.GetComponentInChildren<RemoveAfterSeconds>().seconds = 20f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["SS2 AR"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["SS2 AR"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1491,8 +1489,8 @@ public partial class UManager
         proj.GetComponentInChildren<MoveTransform>().gravity = 7;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 0;
         proj.GetComponentInChildren<RemoveAfterSeconds>().seconds = 20f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["AR-15"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["AR-15"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1506,8 +1504,8 @@ public partial class UManager
         proj.GetComponentInChildren<MoveTransform>().gravity = 7f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 0f;
         proj.GetComponentInChildren<RemoveAfterSeconds>().seconds = 20f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["AK-47"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["AK-47"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1521,8 +1519,8 @@ public partial class UManager
         proj.GetComponentInChildren<MoveTransform>().gravity = 7f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 0;
         proj.GetComponentInChildren<RemoveAfterSeconds>().seconds = 20f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["P90"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["P90"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1536,8 +1534,8 @@ public partial class UManager
         proj.GetComponentInChildren<MoveTransform>().gravity = 7f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 0;
         proj.GetComponentInChildren<RemoveAfterSeconds>().seconds = 20f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Dual Uzi"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Dual Uzi"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1551,8 +1549,8 @@ public partial class UManager
         proj.GetComponentInChildren<MoveTransform>().gravity = 7;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 0;
         proj.GetComponentInChildren<RemoveAfterSeconds>().seconds = 20f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Remington"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Remington"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1566,8 +1564,8 @@ public partial class UManager
         proj.GetComponentInChildren<MoveTransform>().gravity = 7f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 0;
         proj.GetComponentInChildren<RemoveAfterSeconds>().seconds = 20f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Battlefield Medic"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Battlefield Medic"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1588,8 +1586,8 @@ public partial class UManager
         // All twelve branches set upwardsRangeCompensation to 25 here, where Reinforcer23 sets it
         // to 0. The other Compensation and MoveTransform values stay at the prefab's settings.
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Minigun"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Minigun"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         // With u_startDelay 0 and the OnStart trigger, this block differs from Reinforcer23 only
         // in timing, scale and upward compensation. The soldiers are the same plain blueprints.
@@ -1603,8 +1601,8 @@ public partial class UManager
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Cheytac Intervention"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Cheytac Intervention"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 0f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1615,8 +1613,8 @@ public partial class UManager
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["VSS MK1"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["VSS MK1"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 0f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1627,8 +1625,8 @@ public partial class UManager
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["M249"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["M249"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 0f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1639,8 +1637,8 @@ public partial class UManager
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["FN-Scar"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["FN-Scar"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 0f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1651,8 +1649,8 @@ public partial class UManager
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["SS2 AR"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["SS2 AR"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 0f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1663,8 +1661,8 @@ public partial class UManager
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["AR-15"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["AR-15"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 0f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1675,8 +1673,8 @@ public partial class UManager
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["AK-47"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["AK-47"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 0f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1687,8 +1685,8 @@ public partial class UManager
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["P90"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["P90"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 0f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1699,8 +1697,8 @@ public partial class UManager
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Dual Uzi"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Dual Uzi"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 0f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1711,8 +1709,8 @@ public partial class UManager
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Remington"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Remington"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 0f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1723,8 +1721,8 @@ public partial class UManager
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
         proj.GetComponentInChildren<Compensation>().upwardsRangeCompensation = 25;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Battlefield Medic"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Battlefield Medic"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 0f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1743,8 +1741,8 @@ public partial class UManager
         // The scale is zeroed as in Reinforcer21, but this block leaves Compensation, gravity and
         // lifetime exactly as the prefab has them.
         proj.transform.localScale = proj.transform.localScale * 0f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["VSS MK1(Paratrooper)"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["VSS MK1(Paratrooper)"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1758,8 +1756,8 @@ public partial class UManager
       if (soldierChoice == 1)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["M249(Paratrooper)"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["M249(Paratrooper)"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1769,8 +1767,8 @@ public partial class UManager
       if (soldierChoice == 2)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["FN-Scar(Paratrooper)"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["FN-Scar(Paratrooper)"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1780,8 +1778,8 @@ public partial class UManager
       if (soldierChoice == 3)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["SS2 AR(Paratrooper)"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["SS2 AR(Paratrooper)"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1791,8 +1789,8 @@ public partial class UManager
       if (soldierChoice == 4)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["AR-15(Paratrooper)"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["AR-15(Paratrooper)"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1802,8 +1800,8 @@ public partial class UManager
       if (soldierChoice == 5)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["AK-47(Paratrooper)"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["AK-47(Paratrooper)"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1813,8 +1811,8 @@ public partial class UManager
       if (soldierChoice == 6)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["P90(Paratrooper)"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["P90(Paratrooper)"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1824,8 +1822,8 @@ public partial class UManager
       if (soldierChoice == 7)
       {
         proj.transform.localScale = proj.transform.localScale * 0f;
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Remington(Paratrooper)"] }.ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Remington(Paratrooper)"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
@@ -1837,9 +1835,8 @@ public partial class UManager
         proj.transform.localScale = proj.transform.localScale * 0f;
         // The key must match the registered blueprint name character for character, including the
         // absence of a space before the parenthesis.
-        proj.AddComponent<USpawner>().unitsToSpawn = new List<UnitBlueprint>()
-          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Battlefield Medic(Paratrooper)"] }
-          .ToArray();
+        proj.AddComponent<USpawner>().unitsToSpawn = new UnitBlueprint[]
+          { (UnitBlueprint)ULoader.MDic[UFunctions.AssemName()]["blueprints"]["Battlefield Medic(Paratrooper)"] };
         proj.GetComponent<USpawner>().u_numOfObjects = 1;
         proj.GetComponent<USpawner>().u_startDelay = 1f;
         proj.GetComponent<USpawner>().u_cd = 0f;
